@@ -34,5 +34,6 @@ public class SceneLoader : MonoBehaviour {
 
 	IEnumerator LoadNewScene() {
 		yield return new WaitForSeconds (3);
+		SceneManager.LoadScene (scene);
 	}
 }

@@ -217,7 +217,7 @@ public class botonesMenu2 : MonoBehaviour
 		guardado.dificultad = dificultad;
 		guardado.Guardar();
 
-		// Worlds 2 and 3 both load pantalla3. Any world outside 0–3 leaves async unset.
+		// Worlds 0 to 3 map to pantalla1 to pantalla4. Any world outside 0–3 leaves async unset.
 		if (mundo == 0) {
 			async = SceneManager.LoadSceneAsync ("pantalla1");
 		} else if (mundo == 1) {
@@ -225,7 +225,7 @@ public class botonesMenu2 : MonoBehaviour
 		} else if (mundo == 2) {
 			async = SceneManager.LoadSceneAsync ("pantalla3");
 		} else if (mundo == 3) {
-			async = SceneManager.LoadSceneAsync ("pantalla3");
+			async = SceneManager.LoadSceneAsync ("pantalla4");
 		}
 
 

@@ -73,6 +73,6 @@ public class botonesMenuOpc : MonoBehaviour
 			sonido.text = "Off";
 		}
 
-		level.text = guardado.level.ToString();
+		level.text = guardado.level[0].ToString();
 	}
 }

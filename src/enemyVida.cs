@@ -153,19 +153,18 @@ public class enemyVida : MonoBehaviour {
 		}
 		BarraVida = BarraVida - a;
 		// The boss calls for help at most twice, at 2/3 and 1/3 of its full health. On difficulty
-		// 0 that is at 40 and 20 out of 60. Only on difficulty 0 is there a check that the boss is
-		// still alive.
+		// 0 that is at 40 and 20 out of 60. A killing blow summons nothing.
 		if(dific == 0 && name == "CanvasBoss" && BarraVida > 0){
 			if((BarraVida <= 40 && invocaciones == 0) || (BarraVida <= 20 && invocaciones <= 1)){
 				scriptMaquina.invocar();
 				invocaciones++;
 			}	
-		}else if(dific == 1 && name == "CanvasBoss"){
+		}else if(dific == 1 && name == "CanvasBoss" && BarraVida > 0){
 			if((BarraVida <= 80 && invocaciones == 0) || (BarraVida <= 40 && invocaciones <= 1)){
 				scriptMaquina.invocar();
 				invocaciones++;
 			}	
-		}else if(dific == 2 && name == "CanvasBoss"){
+		}else if(dific == 2 && name == "CanvasBoss" && BarraVida > 0){
 			if((BarraVida <= 160 && invocaciones == 0) || (BarraVida <= 80 && invocaciones <= 1)){
 				scriptMaquina.invocar();
 				invocaciones++;

@@ -71,8 +71,8 @@ public class hielo : MonoBehaviour
     {
         yield return new WaitForSeconds(5f);
         cierra = true;
-        // Integer division: numHielo 0 to 4 adds nothing; 5 to 9 adds 1 s.
-        yield return new WaitForSeconds(0.2f + numHielo/5);
+        // Each numHielo adds 0.2 s.
+        yield return new WaitForSeconds(0.2f + numHielo/5f);
         Destroy(this.gameObject);
     }
     

@@ -524,6 +524,15 @@ public class movimiento : MonoBehaviour
     }
 
 
+    public void PulsaAtaque() //boton de ataque: ataca si esta libre; durante el combo encadena hasta el tercer golpe
+    {
+        if (muerto || atacando || recibiendo || usandoSkill || rodando || electrificando || envistiendo || stuneando || ardiendo || terminado) return;
+        if (combo && numeroCombo < 3) { StopCoroutine(CoEnvainar); combo = false; envainando = false; }
+        else if (envainando) return;
+        atacando = true;
+        CoAtacar = StartCoroutine(atacar());
+    }
+
     public IEnumerator atacar()
     {
         polvo.SetActive(true);

@@ -154,17 +154,17 @@ namespace UnityEngine
 			if (metodos.TryGetValue((t, nombre), out MethodInfo m)) return m;
 			for (Type b = t; m == null && b != null && b != typeof(MonoBehaviour); b = b.BaseType)
 				foreach (MethodInfo mi in b.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (mi.Name == nombre && mi.GetParameters().Length == 0) { m = mi; break; }
+					if (mi.Name == nombre && mi.GetParameters().Length == (nombre.StartsWith("OnTrigger") ? 1 : 0)) { m = mi; break; }
 			return metodos[(t, nombre)] = m;
 		}
 
-		internal static void Enviar(MonoBehaviour mb, string mensaje)
+		internal static void Enviar(MonoBehaviour mb, string mensaje, params object[] args)
 		{
 			MethodInfo m = Metodo(mb.GetType(), mensaje);
 			if (m == null) return;
 			try
 			{
-				object r = m.Invoke(mb, null);
+				object r = m.Invoke(mb, args.Length == 0 ? null : args);
 				if (r is IEnumerator e) mb.StartCoroutine(e);
 			}
 			catch (TargetInvocationException ex)
@@ -295,6 +295,7 @@ namespace UnityEngine
 				else Console.WriteLine("No builder for scene \"" + escena + "\": an empty scene is loaded");
 			}
 			finally { construyendo = false; }
+			objetos.RemoveAll(go => go.transform.root.gameObject.prefab);
 			Console.WriteLine("Scene loaded: " + escena);
 			foreach (GameObject go in nuevos.ToArray()) Despertar(go);
 			if (op != null) op.isDone = true;

@@ -89,6 +89,13 @@ namespace UnityEngine
 		}
 	}
 
+	// Marks a component that needs another on its object; the host's builders add both.
+	[AttributeUsage(AttributeTargets.Class)]
+	public sealed class RequireComponent : Attribute
+	{
+		public RequireComponent(Type requiredComponent) { }
+	}
+
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> componentes = new List<Component>();

@@ -29,11 +29,11 @@ namespace UnityEngine
 	public class CircleCollider2D : Collider2D
 	{
 		public float radius = 0.5f;
+		internal float Radio { get { Vector3 s = transform.lossyScale; return radius * Mathf.Max(Mathf.Abs(s.x), Mathf.Abs(s.y)); } }
 
 		internal override float Barrido(Vector2 origen, float r, Vector2 dir)
 		{
-			Vector3 s = transform.lossyScale;
-			float total = radius * Mathf.Max(Mathf.Abs(s.x), Mathf.Abs(s.y)) + r;
+			float total = Radio + r;
 			Vector2 d = Centro - origen;
 			if (d.sqrMagnitude <= total * total) return 0f;
 			float proy = Vector2.Dot(d, dir);
@@ -46,6 +46,7 @@ namespace UnityEngine
 	public class BoxCollider2D : Collider2D
 	{
 		public Vector2 size = Vector2.one;
+		internal Vector2 Mitad { get { Vector3 s = transform.lossyScale; return new Vector2(size.x * Mathf.Abs(s.x) / 2f, size.y * Mathf.Abs(s.y) / 2f); } }
 
 		internal override float Barrido(Vector2 origen, float r, Vector2 dir)
 		{
@@ -96,6 +97,56 @@ namespace UnityEngine
 					if (rb != null && rb.velocity != Vector2.zero)
 						go.transform.position += (Vector3)(rb.velocity * Host.PasoFijo);
 				}
+			Contactos();
+		}
+
+		static HashSet<(Collider2D, Collider2D)> tocando = new HashSet<(Collider2D, Collider2D)>();
+
+		// Trigger messages after the step: every overlapping pair with a trigger and a body (on its
+		// object or a parent), unless both hang from the same body.
+		static void Contactos()
+		{
+			List<Collider2D> cols = new List<Collider2D>();
+			foreach (GameObject go in Host.Objetos())
+				if (go.activeInHierarchy)
+					foreach (Component c in go.componentes)
+						if (c is Collider2D col && col.enabled && !col.destroyed) cols.Add(col);
+			HashSet<(Collider2D, Collider2D)> ahora = new HashSet<(Collider2D, Collider2D)>();
+			for (int i = 0; i < cols.Count; i++)
+				for (int j = i + 1; j < cols.Count; j++)
+				{
+					Collider2D a = cols[i], b = cols[j];
+					Rigidbody2D ca = Cuerpo(a.transform), cb = Cuerpo(b.transform);
+					if (!(a.isTrigger || b.isTrigger) || (ca == null && cb == null) || ca == cb || !Tocan(a, b)) continue;
+					ahora.Add((a, b));
+					Avisar(a, b, tocando.Contains((a, b)) || tocando.Contains((b, a)) ? "OnTriggerStay2D" : "OnTriggerEnter2D");
+				}
+			foreach ((Collider2D a, Collider2D b) in tocando)
+				if (!ahora.Contains((a, b)) && !ahora.Contains((b, a))) Avisar(a, b, "OnTriggerExit2D");
+			tocando = ahora;
+		}
+
+		static Rigidbody2D Cuerpo(Transform t)
+		{
+			Rigidbody2D rb = t.GetComponent<Rigidbody2D>();
+			return rb != null || t.parent == null ? rb : Cuerpo(t.parent);
+		}
+
+		static bool Tocan(Collider2D a, Collider2D b)
+		{
+			if (a is CircleCollider2D c) return b.Barrido(c.Centro, c.Radio, Vector2.right) == 0f;
+			if (b is CircleCollider2D d) return a.Barrido(d.Centro, d.Radio, Vector2.right) == 0f;
+			Vector2 ma = ((BoxCollider2D)a).Mitad, mb = ((BoxCollider2D)b).Mitad, dc = a.Centro - b.Centro;
+			return Mathf.Abs(dc.x) <= ma.x + mb.x && Mathf.Abs(dc.y) <= ma.y + mb.y;
+		}
+
+		// To both sides' scripts (disabled ones too, as Unity does), once they have started.
+		static void Avisar(Collider2D a, Collider2D b, string mensaje)
+		{
+			foreach ((Collider2D uno, Collider2D otro) in new[] { (a, b), (b, a) })
+				if (!uno.destroyed && uno.gameObject.activeInHierarchy)
+					foreach (Component c in uno.gameObject.componentes.ToArray())
+						if (c is MonoBehaviour mb && !mb.destroyed && (mb.iniciado || !mb.enabled)) Host.Enviar(mb, mensaje, otro);
 		}
 
 		public static RaycastHit2D[] CircleCastAll(Vector2 origin, float radius, Vector2 direction)
@@ -109,6 +160,12 @@ namespace UnityEngine
 			}
 			hits.Sort((a, b) => a.distance.CompareTo(b.distance));
 			return hits.ToArray();
+		}
+
+		// Only the hits within distance along the direction.
+		public static RaycastHit2D[] CircleCastAll(Vector2 origin, float radius, Vector2 direction, float distance)
+		{
+			return System.Array.FindAll(CircleCastAll(origin, radius, direction), h => h.distance <= distance);
 		}
 
 		public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction)

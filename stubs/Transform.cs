@@ -52,8 +52,15 @@ namespace UnityEngine
 		}
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
+		public Vector3 right { get { return rotation * Vector3.right; } set { rotation = Girar(0f, value); } }
+		public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Girar(90f, value); } }
+
+		// The turn about z that takes the axis at angle eje (degrees) to v; none for a zero v.
+		static Quaternion Girar(float eje, Vector3 v)
+		{
+			if (v.x == 0 && v.y == 0) return Quaternion.identity;
+			return Quaternion.Euler(0, 0, (float)System.Math.Atan2(v.y, v.x) * Mathf.Rad2Deg - eje);
+		}
 
 		public void Rotate(float x, float y, float z) { localRotation = localRotation * Quaternion.Euler(x, y, z); }
 		public void Rotate(Vector3 angulos) { Rotate(angulos.x, angulos.y, angulos.z); }

@@ -1,0 +1,134 @@
+// The player's typed input: each command does what a touch, a key or the passing of time does on
+// the device, and "show"/"texts" read what the screen holds.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class Consola
+{
+	static readonly HashSet<GameObject> pulsados = new HashSet<GameObject>();
+
+	public static string Ejecutar(string linea)
+	{
+		string[] p = linea.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+		if (p.Length == 0) return "";
+		try
+		{
+			switch (p[0])
+			{
+				case "click": return Click(Objeto(p[1]), p[2], p.Length > 3 ? p[3] : null);
+				case "touch": return Tocar(Objeto(p[1]), new Vector2(Numero(p[2]), Numero(p[3])));
+				case "release": return Soltar(Objeto(p[1]));
+				case "keys": Input.SetAxis("Horizontal", Numero(p[1])); Input.SetAxis("Vertical", Numero(p[2])); return "";
+				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true)); return "";
+				case "wait": Host.Run(Numero(p[1])); return "";
+				case "show": return Mostrar(p[1]);
+				case "texts": return Textos();
+				default: return "Unknown command: " + p[0] + "\n";
+			}
+		}
+		catch (Exception ex) when (ex is IndexOutOfRangeException || ex is ArgumentException || ex is FormatException || ex is KeyNotFoundException)
+		{
+			return "Bad command: " + linea + " (" + ex.Message + ")\n";
+		}
+	}
+
+	static float Numero(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	static GameObject Objeto(string nombre)
+	{
+		GameObject go = GameObject.Find(nombre);
+		if (go == null) throw new KeyNotFoundException("no active object " + nombre);
+		return go;
+	}
+
+	static string Click(GameObject go, string metodo, string arg)
+	{
+		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+		{
+			MethodInfo m = mb.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.Public);
+			if (m == null || m.GetParameters().Length != (arg == null ? 0 : 1)) continue;
+			object[] args = arg == null ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+			try
+			{
+				object r = m.Invoke(mb, args);
+				if (r is IEnumerator e) mb.StartCoroutine(e);
+			}
+			catch (TargetInvocationException ex)
+			{
+				Host.Errors++;
+				return "Exception in " + mb.GetType().Name + "." + metodo + ": " + ex.InnerException + "\n";
+			}
+			return "";
+		}
+		return "No method " + metodo + " on " + go.name + "\n";
+	}
+
+	static string Tocar(GameObject go, Vector2 punto)
+	{
+		PointerEventData ped = new PointerEventData { position = punto };
+		bool nuevo = pulsados.Add(go);
+		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+		{
+			if (nuevo && mb is IPointerDownHandler d) d.OnPointerDown(ped);
+			else if (!nuevo && mb is IDragHandler h) h.OnDrag(ped);
+		}
+		return "";
+	}
+
+	static string Soltar(GameObject go)
+	{
+		pulsados.Remove(go);
+		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+			if (mb is IPointerUpHandler u) u.OnPointerUp(new PointerEventData());
+		return "";
+	}
+
+	static string Mostrar(string nombre)
+	{
+		GameObject go = Host.Buscar(nombre);
+		if (go == null) return nombre + ": not in the scene\n";
+		StringBuilder sb = new StringBuilder();
+		sb.Append(nombre + ": " + (go.activeInHierarchy ? "active" : "inactive") + " at " + go.transform.position + "\n");
+		foreach (Component c in go.GetComponents<Component>())
+		{
+			sb.Append("  " + c.GetType().Name + ":");
+			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+				sb.Append(" " + f.Name + "=" + Valor(f.GetValue(c)));
+			foreach (PropertyInfo pr in c.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+				if (pr.GetIndexParameters().Length == 0 && pr.CanWrite) sb.Append(" " + pr.Name + "=" + Valor(pr.GetValue(c)));
+			sb.Append("\n");
+		}
+		return sb.ToString();
+	}
+
+	static string Valor(object v)
+	{
+		if (v is UnityEngine.Object o) return o ? o.name : "null";
+		if (v == null) return "null";
+		if (v is IList l && !(v is string))
+		{
+			List<string> partes = new List<string>();
+			foreach (object e in l) partes.Add(Valor(e));
+			return "[" + string.Join(", ", partes) + "]";
+		}
+		return Convert.ToString(v, CultureInfo.InvariantCulture);
+	}
+
+	static string Textos()
+	{
+		StringBuilder sb = new StringBuilder();
+		foreach (GameObject go in Host.Objetos())
+		{
+			Text t = go.GetComponent<Text>();
+			if (t != null && t.enabled && go.activeInHierarchy) sb.Append(go.name + ": " + t.text + "\n");
+		}
+		return sb.ToString();
+	}
+}

@@ -1,0 +1,63 @@
+// Helpers the scene builders share to make objects as the editor would: named, parented, tagged,
+// with components whose inspector fields the builder then sets. Art is blank.
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Fabrica
+{
+	public static GameObject Obj(string nombre, Transform padre = null, string tag = null, int layer = 0)
+	{
+		GameObject go = new GameObject(nombre);
+		if (padre != null) go.transform.SetParent(padre);
+		if (tag != null) go.tag = tag;
+		go.layer = layer;
+		return go;
+	}
+
+	public static GameObject ObjUI(string nombre, Transform padre = null, string tag = null)
+	{
+		GameObject go = new GameObject(nombre, typeof(RectTransform));
+		if (padre != null) go.transform.SetParent(padre);
+		if (tag != null) go.tag = tag;
+		return go;
+	}
+
+	public static GameObject Inactivo(GameObject go)
+	{
+		go.SetActive(false);
+		return go;
+	}
+
+	public static Image Imagen(string nombre, Transform padre = null, string tag = null)
+	{
+		Image i = ObjUI(nombre, padre, tag).AddComponent<Image>();
+		i.sprite = new Sprite();
+		return i;
+	}
+
+	public static Text Texto(string nombre, Transform padre = null, string texto = "")
+	{
+		Text t = ObjUI(nombre, padre).AddComponent<Text>();
+		t.text = texto;
+		return t;
+	}
+
+	public static Canvas Lienzo(string nombre, Transform padre = null, bool visible = true)
+	{
+		Canvas c = ObjUI(nombre, padre).AddComponent<Canvas>();
+		c.enabled = visible;
+		return c;
+	}
+
+	public static AudioSource Sonido(string nombre, Transform padre = null)
+	{
+		AudioSource a = Obj(nombre, padre).AddComponent<AudioSource>();
+		a.clip = new AudioClip { name = nombre };
+		return a;
+	}
+
+	public static GameObject Prefab(string nombre)
+	{
+		return Host.Prefab(new GameObject(nombre));
+	}
+}

@@ -1,0 +1,206 @@
+// The level scenes' prefabs, made as the editor keeps them (blank art) and kept out of the scene
+// until instantiated. Preparar makes the ones many scripts share; each other prefab has its own small
+// method, so more kinds can be added beside them (another file may extend this partial class).
+using UnityEngine;
+using UnityEngine.UI;
+using static Fabrica;
+
+public static partial class PrefabsNivel
+{
+	// Shared by the hero, the enemies and the drops; made again for each level scene.
+	public static GameObject polvo, polvoNieve, sangre, chispas, stun, invocacion, pocion, orbe, monedaPeq, moneda, explo;
+
+	public static void Preparar()
+	{
+		polvo = Particulas("polvo");
+		polvoNieve = Particulas("polvoNieve");
+		sangre = Efecto("sangre");
+		chispas = Efecto("chispas");
+		stun = Blanco("stun");
+		invocacion = Efecto("invocacion");
+		pocion = Blanco("pocion");
+		orbe = Blanco("orbe");
+		monedaPeq = Moneda("monedaPeq");
+		moneda = Moneda("moneda");
+		explo = Efecto("ExploEnergia");
+	}
+
+	// The enemy kinds crearenemigos spawns. The other kinds and the bosses are set here as they are made.
+	public static void Enemigos(crearenemigos g)
+	{
+		g.prefabGob = Goblin("goblin");
+		g.prefabGobEspada = Goblin("goblinEspada");
+		g.prefabGobEspada2 = Goblin("goblinEspada2");
+	}
+
+	// A prefab with nothing but a blank sprite.
+	public static GameObject Blanco(string nombre)
+	{
+		GameObject go = Prefab(nombre);
+		go.AddComponent<SpriteRenderer>().sprite = new Sprite();
+		return go;
+	}
+
+	// A blank effect that autoDestroy removes after its time (picked by its clone name).
+	public static GameObject Efecto(string nombre)
+	{
+		GameObject go = Blanco(nombre);
+		go.AddComponent<autoDestroy>();
+		return go;
+	}
+
+	public static GameObject Particulas(string nombre)
+	{
+		GameObject go = Prefab(nombre);
+		go.AddComponent<ParticleSystem>();
+		return go;
+	}
+
+	// A coin: moneda sits two levels under the dropped root, which it destroys when picked up.
+	public static GameObject Moneda(string nombre)
+	{
+		GameObject raiz = Prefab(nombre + "Caida");
+		GameObject sombra = Obj("sombra", raiz.transform);
+		GameObject go = Obj(nombre, sombra.transform);
+		go.AddComponent<SpriteRenderer>().sprite = new Sprite();
+		go.AddComponent<Animator>();
+		CircleCollider2D c = go.AddComponent<CircleCollider2D>();
+		c.radius = 0.05f;
+		c.isTrigger = true;
+		c.enabled = false;
+		moneda m = go.AddComponent<moneda>();
+		m.body = go.AddComponent<Rigidbody2D>();
+		return raiz;
+	}
+
+	// The hero's sword strike.
+	public static GameObject Espadazo()
+	{
+		GameObject go = Blanco("espadazo");
+		go.AddComponent<Animator>();
+		CircleCollider2D c = go.AddComponent<CircleCollider2D>();
+		c.radius = 0.1f;
+		c.isTrigger = true;
+		go.AddComponent<ataqueGladiator>().prefabChispas = chispas;
+		return go;
+	}
+
+	public static GameObject Electro()
+	{
+		GameObject go = Blanco("electro");
+		go.AddComponent<ataqueElectro>();
+		return go;
+	}
+
+	// The burning trail: autoDestroy's "fuego" damages the enemies its trigger touches.
+	public static GameObject Fuego()
+	{
+		GameObject go = Efecto("fuego");
+		CircleCollider2D c = go.AddComponent<CircleCollider2D>();
+		c.radius = 0.15f;
+		c.isTrigger = true;
+		return go;
+	}
+
+	public static GameObject Embestida()
+	{
+		GameObject go = Prefab("embestida");
+		go.AddComponent<ataqueEmbiste>();
+		Obj("embestida0", go.transform).AddComponent<SpriteRenderer>();
+		Obj("embestida1", go.transform).AddComponent<SpriteRenderer>();
+		return go;
+	}
+
+	// The stun pulse: a ring that grows and stuns the enemies near it.
+	public static GameObject Aturdir()
+	{
+		GameObject go = Prefab("aturdir");
+		go.AddComponent<LineRenderer>();
+		CicleDrawing c = go.AddComponent<CicleDrawing>();
+		c.segments = 30;
+		c.xradius = 0.01f;
+		c.yradius = 0.01f;
+		return go;
+	}
+
+	// The floating "-n"/"+n" beside the life bar.
+	public static RectTransform DanioTexto()
+	{
+		GameObject go = Host.Prefab(ObjUI("DanioTexto"));
+		go.AddComponent<Text>();
+		go.AddComponent<Shadow>();
+		go.AddComponent<textoDanioMio>();
+		return (RectTransform)go.transform;
+	}
+
+	// What every chasing enemy has: body, collider, health bar "CanvasVida", obstacle airbag,
+	// detector, off-screen arrow and the state machine starting in chase (patrol disabled).
+	public static GameObject Enemigo(string nombre, float radio)
+	{
+		GameObject go = Prefab(nombre);
+		go.tag = "enemigos";
+		go.layer = 13;
+		go.AddComponent<SpriteRenderer>().sprite = new Sprite();
+		Animator anim = go.AddComponent<Animator>();
+		go.AddComponent<Rigidbody2D>();
+		go.AddComponent<CircleCollider2D>().radius = radio;
+
+		GameObject airbag = Obj("airbag", go.transform);
+		CircleCollider2D ca = airbag.AddComponent<CircleCollider2D>();
+		ca.radius = 0.05f;
+		ca.isTrigger = true;
+		airbag.AddComponent<airbager>();
+
+		GameObject det = Obj("detector", go.transform);
+		CircleCollider2D cd = det.AddComponent<CircleCollider2D>();
+		cd.radius = 5f;
+		cd.isTrigger = true;
+		detector detector = det.AddComponent<detector>();
+
+		GameObject canvas = ObjUI("CanvasVida", go.transform);
+		canvas.AddComponent<Canvas>().enabled = false;
+		enemyVida vida = canvas.AddComponent<enemyVida>();
+		vida.vidaSlider = ObjUI("barraVida", canvas.transform).AddComponent<Slider>();
+		vida.prefabPocion = pocion;
+		vida.prefabMana = orbe;
+		vida.prefabMoneda = monedaPeq;
+		vida.prefabMoneda2 = moneda;
+		vida.prefabExplo = explo;
+
+		Image flecha = Imagen("aviso", go.transform);
+		flecha.enabled = false;
+		avisos av = go.AddComponent<avisos>();
+		av.imagen = flecha.rectTransform;
+		av.nuevoSprite = new Sprite(); av.nuevoSprite2 = new Sprite(); av.nuevoSprite3 = new Sprite();
+		av.nuevoSprite4 = new Sprite(); av.nuevoSprite5 = new Sprite();
+
+		Persigue p = go.AddComponent<Persigue>();
+		p.prefabPolvo = polvo;
+		p.prefabPolvoNieve = polvoNieve;
+		p.prefabSangre = sangre;
+		p.prefabStun = stun;
+		p.vida = vida;
+		p.airbag = airbag;
+		p.avisosHUD = flecha.gameObject;
+		p.avisosScript = av;
+		go.AddComponent<Patrulla>().enabled = false;
+		maquinaEstados m = go.AddComponent<maquinaEstados>();
+		m.anim = anim;
+		m.vida = vida;
+		m.detector = detector;
+		m.estadoInicial = p;
+		return go;
+	}
+
+	// Goblins: melee, with the sword kinds raising a shield before the swing.
+	public static GameObject Goblin(string nombre)
+	{
+		GameObject go = Enemigo(nombre, 0.08f);
+		Persigue p = go.GetComponent<Persigue>();
+		GameObject golpe = Prefab("ataqueGob");
+		golpe.AddComponent<ataqueGob>().prefabChispas = chispas;
+		p.prefabEspadazo = golpe;
+		p.prefabEscudo = Efecto("escudoGob");
+		return go;
+	}
+}

@@ -1,0 +1,28 @@
+// Test helper: a fresh game in its own save folder, started at a scene and played by typed commands.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class Partida
+{
+	public readonly string carpeta = Path.Combine(Path.GetTempPath(), "partida-" + Guid.NewGuid().ToString("N"));
+
+	public Partida(string escena = null)
+	{
+		Juego.Preparar(carpeta);
+		Random.InitState(1);
+		if (escena != null) Host.Start(escena);
+	}
+
+	public string Hacer(params string[] comandos)
+	{
+		string salida = "";
+		foreach (string c in comandos) salida += Consola.Ejecutar(c);
+		return salida;
+	}
+
+	public static T De<T>(string objeto) { return Host.Buscar(objeto).GetComponent<T>(); }
+}
