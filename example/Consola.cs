@@ -50,6 +50,8 @@ public static class Consola
 
 	static string Click(GameObject go, string metodo, string arg)
 	{
+		Button boton = go.GetComponent<Button>();
+		if (boton != null && !boton.enabled) return "Button disabled: " + go.name + "\n";
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 		{
 			MethodInfo m = mb.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.Public);

@@ -11,7 +11,12 @@ public static class EscenaNivel
 {
 	public static void Construir()
 	{
-		int mundo = SceneManager.GetActiveScene().name[8] - '0';
+		Construir(SceneManager.GetActiveScene().name[8] - '0');
+	}
+
+	// The level's objects for world mundo (1..4); the tutorial builds on them with mundo 0.
+	public static void Construir(int mundo)
+	{
 		PrefabsNivel.Preparar();
 
 		// The save, the waves and the level's kill counter.
@@ -83,9 +88,7 @@ public static class EscenaNivel
 		GameObject porton = Obj("Porton");
 		porton.transform.position = new Vector3(0, 2.2f, 0);
 		porton.AddComponent<SpriteRenderer>().sprite = new Sprite();
-		BoxCollider2D puertaCol = porton.AddComponent<BoxCollider2D>();
-		puertaCol.size = new Vector2(0.4f, 0.2f);
-		puertaCol.isTrigger = true;
+		porton.AddComponent<Animator>();
 		porton.AddComponent<puerta>();
 
 		if (mundo == 1)
@@ -176,7 +179,13 @@ public static class EscenaNivel
 		GameObject hudMana = ObjUI("HUDMana", hud);
 		miMana mana = hudMana.AddComponent<miMana>();
 		mana.maxMana = 10;
-		for (int i = 1; i <= 10; i++) Imagen(i + "orbe", hudMana.transform).gameObject.AddComponent<orbeDetras>().scriptMana = mana;
+		mana.orbes = new Image[10];
+		for (int i = 1; i <= 10; i++)
+		{
+			Image hueco = Imagen(i + "orbe", hudMana.transform);
+			hueco.gameObject.AddComponent<orbeDetras>().scriptMana = mana;
+			mana.orbes[i - 1] = Imagen("orbeLleno" + i, hueco.transform);
+		}
 		gen.scriptMana = mana;
 
 		Text titulo = Texto("tituloNivel", hud, "Nivel " + mundo);
@@ -232,13 +241,37 @@ public static class EscenaNivel
 		compras.precio100 = Texto("precio100", tienda.transform);
 		compras.precio200 = Texto("precio200", tienda.transform);
 
-		// The skill book: a slot per skill (cover while unbought) and the buy button.
+		// The skill book: a slot per skill with its prices by level (cover while unbought), and the
+		// buy button with the selected skill's texts, the equip button and the HUD icon it sets.
+		int[][] precios = {
+			new[] { 5, 50, 150 }, new[] { 20, 80, 200 }, new[] { 20, 80, 200 }, new[] { 30, 100, 250 }, new[] { 30, 100, 250 },
+			null, null, null, null, null,
+			new[] { 30, 60, 120, 240, 480 }, new[] { 50, 150, 400 }, new[] { 100 }, new[] { 100 }, new[] { 40, 120, 300 } };
 		botonSkills[] slots = new botonSkills[15];
 		foreach (int i in new[] { 0, 1, 2, 3, 4, 10, 11, 12, 13, 14 })
 		{
 			slots[i] = Imagen(i + "skill", libro.transform).gameObject.AddComponent<botonSkills>();
+			slots[i].precios = precios[i];
+			slots[i].tapadera = Imagen("tapadera", slots[i].transform).gameObject;
 		}
 		botonSkills comprar = Imagen("comprar", libro.transform).gameObject.AddComponent<botonSkills>();
+		comprar.textoNombre = Texto("nombreSkill", libro.transform);
+		comprar.textoNivel = Texto("nivelSkill", libro.transform);
+		comprar.textoPrecio = Texto("precioSkill", libro.transform);
+		comprar.botonEquipar = Imagen("equipar", libro.transform);
+		comprar.botonEquipar.enabled = false;
+		comprar.iconoEquipada = Imagen("iconoSkill0", rodelas[0].transform);
+		comprar.iconoEquipada.enabled = false;
+		comprar.iconos = new[] { new Sprite(), new Sprite(), new Sprite(), new Sprite(), new Sprite() };
+		comprar.opciones = Texto("textoOpciones", opciones.transform);
+		comprar.salir = Texto("textoSalir", opciones.transform);
+		comprar.reiniciar = Texto("textoReiniciar", opciones.transform);
+		comprar.musica = Texto("textoMusica", opciones.transform);
+		comprar.sonido = Texto("textoSonido", opciones.transform);
+		comprar.seguroSalir = salir.transform.GetChild(0).GetComponent<Text>();
+		comprar.seguroReiniciar = reiniciar.transform.GetChild(0).GetComponent<Text>();
+		comprar.tienda = Texto("textoTienda", tienda.transform);
+		comprar.oro = Texto("textoTuOro", tienda.transform);
 
 		System.Collections.Generic.List<botones> todos = new System.Collections.Generic.List<botones>();
 		todos.Add(pausa.AddComponent<botones>());
@@ -307,9 +340,15 @@ public static class EscenaNivel
 		a0.textoOro = Texto("textoOroTotal", perfil.transform);
 		a0.prefabSubirNivel = PrefabsNivel.Efecto("subidaNivel");
 		a0.prefabSubirNivel2 = PrefabsNivel.Efecto("subidaNivel2");
+		comprar.perfil = Texto("tituloPerfil", perfil.transform);
+		comprar.armadura = Texto("etiquetaArmadura", perfil.transform);
+		comprar.oroTotal = Texto("etiquetaOroTotal", perfil.transform);
+		comprar.enemigos = Texto("etiquetaMatanzas", perfil.transform);
+		comprar.vida = Texto("etiquetaVida", perfil.transform);
+		comprar.nivel = Texto("etiquetaNivel", perfil.transform);
 
 		// The waves: every prefab crearenemigos spawns, the effects and the music.
-		PrefabsNivel.Enemigos(gen);
+		PrefabsEnemigos.Asignar(gen);
 		gen.invocacion = PrefabsNivel.invocacion;
 		gen.prefabBoteVida = PrefabsNivel.pocion;
 		gen.chupaMana = PrefabsNivel.Blanco("chupaMana");

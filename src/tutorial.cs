@@ -40,7 +40,7 @@ public class tutorial : MonoBehaviour {
 				Tutmoverse.SetActive (false);
 				Tutespada.SetActive (true);
 		}else
-		if (pj.atacando && !pulsaAtaque) {
+		if (pulsaMover && pj.atacando && !pulsaAtaque) {
 			pulsaAtaque=true;
 			Tutespada.SetActive(false);
 			Tutenemigo.SetActive(true);

@@ -13,7 +13,7 @@ public sealed class Partida
 	public Partida(string escena = null)
 	{
 		Juego.Preparar(carpeta);
-		Random.InitState(1);
+		UnityEngine.Random.InitState(1);
 		if (escena != null) Host.Start(escena);
 	}
 

@@ -1,0 +1,359 @@
+// The level jobs (J14..J17, J24..J27) played through the example's level builder, then the rules
+// they rest on.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class NivelTests
+{
+	static SaveLoads Guardado() { return Partida.De<SaveLoads>("Generador"); }
+	static movimiento Heroe() { return Partida.De<movimiento>("guerrero"); }
+	static miVida Vida() { return Partida.De<miVida>("corazones"); }
+	static Vector3 Posicion(string objeto) { return Host.Buscar(objeto).transform.position; }
+	static string Texto(string objeto) { return Partida.De<Text>(objeto).text; }
+	static GameObject[] Todos(string nombre) { return Host.Objetos().Where(go => go.name == nombre).ToArray(); }
+
+	// The level started on a save the test changed first, after its first frame.
+	static Partida Nivel(Action<SaveLoads> cambio = null, string escena = "pantalla1")
+	{
+		Partida p = new Partida(escena);
+		if (cambio != null)
+		{
+			cambio(Guardado());
+			Guardado().Guardar();
+			Host.Start(escena);
+		}
+		p.Hacer("wait 0.1");
+		return p;
+	}
+
+	// What the game prints while these commands run.
+	static string Salida(Partida p, params string[] comandos)
+	{
+		TextWriter antes = Console.Out;
+		StringWriter salida = new StringWriter();
+		Console.SetOut(salida);
+		try { p.Hacer(comandos); }
+		finally { Console.SetOut(antes); }
+		return salida.ToString();
+	}
+
+	// Skill s (0..4) equipped on the first HUD button through the book.
+	static void Equipar(Partida p, int s)
+	{
+		p.Hacer("click botonLibro PulsaLibro", "click " + s + "skill CambiarSkill " + s, "click comprar PulsaEquipar", "click botonContinuar PulsaContinuar");
+	}
+
+	static void Pulsar(Partida p) { p.Hacer("touch botonSkill0 0 0", "release botonSkill0", "wait 0.02"); }
+
+	// The first goblin of wave 1, put just below the hero (who starts facing down).
+	static enemyVida GoblinDelante(Partida p)
+	{
+		p.Hacer("wait 3.5");
+		return Delante(Todos("goblin(Clone)")[0].GetComponentInChildren<enemyVida>());
+	}
+
+	static enemyVida Delante(enemyVida vida)
+	{
+		vida.transform.parent.position = Posicion("guerrero") + new Vector3(0, -0.2f, 0);
+		return vida;
+	}
+
+	[Fact]
+	public void J14_TheBannerThenWaveOneOfTheWorldAndDifficulty_TheCameraFollows()
+	{
+		Partida p = Nivel();
+		p.Hacer("wait 4");
+		Assert.Equal("Verdino 1", Texto("textoZona"));
+		Assert.Equal("1", Texto("numOleada"));
+		Assert.Equal(2, Todos("goblin(Clone)").Length);
+		p.Hacer("keys 1 1", "wait 1", "keys 0 0", "wait 2");
+		Assert.True(Posicion("cameraRig").x > 0.5f && Posicion("cameraRig").y > 0.5f);
+		Assert.Equal(0, Host.Errors);
+
+		p = Nivel(g => g.dificultad = 1, "pantalla3");
+		p.Hacer("wait 4");
+		Assert.Equal("Helaris 1", Texto("textoZona"));
+		Assert.Single(Todos("gusano(Clone)"));
+		Assert.Single(Todos("SlimM(Clone)"));
+		Assert.Equal(0, Host.Errors);
+	}
+
+	[Fact]
+	public void J15_PadAndKeysMoveTheHeroAtItsSpeed_NotWhenDead()
+	{
+		Partida p = Nivel();
+		p.Hacer("touch PadBack 200 200", "wait 1", "release PadBack", "wait 0.5");
+		Assert.Equal(0.8f, Posicion("guerrero").x, 2);
+		p.Hacer("keys 0 1", "wait 1", "keys 0 0", "wait 0.5");
+		Assert.Equal(0.8f, Posicion("guerrero").y, 2);
+
+		Vida().BarraVida = 0;
+		p.Hacer("wait 0.1", "keys -1 0", "wait 1");
+		Assert.Equal(0.8f, Posicion("guerrero").x, 2);
+		Assert.Equal(0, Host.Errors);
+	}
+
+	[Fact]
+	public void J16_TheSwordHitsAheadAndThreeQuickPressesLungeAndKill()
+	{
+		Partida p = Nivel();
+		enemyVida goblin = GoblinDelante(p);
+		p.Hacer("click guerrero PulsaAtaque", "wait 0.1");
+		Assert.Equal(2, goblin.BarraVida);
+		Assert.NotNull(Host.Buscar("espadazo(Clone)"));
+		p.Hacer("wait 0.22");
+		Delante(goblin);
+		p.Hacer("click guerrero PulsaAtaque", "wait 0.32");
+		goblin.transform.parent.position = Posicion("guerrero") + new Vector3(0, -0.5f, 0);
+		p.Hacer("click guerrero PulsaAtaque");
+		float antes = Posicion("guerrero").y;
+		p.Hacer("wait 0.4");
+		Assert.Equal(3, Heroe().numeroCombo);
+		Assert.True(Posicion("guerrero").y < antes - 0.3f);
+		Assert.True(goblin.muerto);
+		Assert.Equal(0, Host.Errors);
+	}
+
+	[Fact]
+	public void J17_EachBoughtSkillFromTheHudButton_UnboughtDoNothing()
+	{
+		Partida p = Nivel(g => { for (int i = 0; i < 5; i++) g.estadoSkills[i] = 1; });
+		Equipar(p, 1);
+		Pulsar(p);
+		Assert.True(Heroe().electrificando);
+		p.Hacer("wait 0.8");
+		Assert.NotNull(Host.Buscar("electro(Clone)"));
+		p.Hacer("wait 1.3");
+		Equipar(p, 2);
+		Pulsar(p);
+		Assert.True(Heroe().envistiendo && Host.Buscar("embestida(Clone)") != null);
+		p.Hacer("wait 1.6");
+		Equipar(p, 4);
+		Pulsar(p);
+		p.Hacer("wait 0.1");
+		Assert.True(Heroe().stuneando && Host.Buscar("aturdir(Clone)") != null);
+		Assert.True(Todos("goblin(Clone)").All(g => g.GetComponent<Persigue>().stuneado));
+		p.Hacer("wait 1");
+		Equipar(p, 0);
+		Pulsar(p);
+		Assert.True(Heroe().rodando);
+		p.Hacer("wait 1.3");
+
+		// Fire burns the (stunned) goblin it touches by its level.
+		GameObject goblin = Todos("goblin(Clone)")[0];
+		goblin.transform.position = Posicion("guerrero");
+		Equipar(p, 3);
+		Pulsar(p);
+		Assert.True(Heroe().ardiendo && Host.Buscar("fuego(Clone)") != null);
+		p.Hacer("wait 0.1");
+		Assert.Equal(2, goblin.GetComponentInChildren<enemyVida>().BarraVida);
+
+		p = Nivel();
+		Equipar(p, 0);
+		Assert.Equal(-1, Partida.De<botonRodela>("botonSkill0").skill);
+		Partida.De<botonRodela>("botonSkill0").skill = 1;
+		Pulsar(p);
+		Assert.False(Heroe().electrificando);
+		Assert.Equal(0, Host.Errors);
+	}
+
+	[Fact]
+	public void J24_DeathFreezesTheHeroAndShowsTheAdAndThePoster()
+	{
+		Partida p = Nivel();
+		Partida.De<contadorLogros>("Generador").enemigosMuertos = 2;
+		Partida.De<dinero>("textoDinero").dineroTemp = 7;
+		Vida().BarraVida = 10;
+		enemyVida goblin = GoblinDelante(p);
+		string salida = Salida(p, "wait 2", "keys 1 0", "wait 2");
+		Assert.True(Heroe().muerto);
+		Assert.Equal(0f, Posicion("guerrero").x, 2);
+		Assert.Equal("musicaMuerto", Partida.De<AudioSource>("Main Camera").clip.name);
+		Assert.Contains("Interstitial", salida);
+		Assert.True(Host.Buscar("carteMuerte").activeInHierarchy);
+		Assert.Equal("2", Texto("numEnemigos"));
+		Assert.Equal("7", Texto("numOro"));
+		Assert.False(Host.Buscar("PadBack").activeInHierarchy);
+
+		p = Nivel(g => g.level[9] = 1);
+		Vida().BarraVida = 10;
+		GoblinDelante(p);
+		Assert.DoesNotContain("Interstitial", Salida(p, "wait 4"));
+		Assert.True(Host.Buscar("carteMuerte").activeInHierarchy);
+		Assert.Equal(0, Host.Errors);
+	}
+
+	[Fact]
+	public void J25_PauseTabsBookExitAndRestart()
+	{
+		Partida p = Nivel(g => { g.dinero = 100; g.tutorial = true; });
+		Guardado().exp = 5;
+		p.Hacer("click botonPausa PulsaOpciones", "keys 1 0", "wait 1");
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(0f, Posicion("guerrero").x);
+		Assert.False(Partida.De<Image>("PadBack").enabled);
+		Assert.True(Partida.De<Canvas>("Opciones").enabled);
+		Assert.Contains("<exp>5</exp>", File.ReadAllText(Path.Combine(p.carpeta, "datosGuardados.xml")));
+		p.Hacer("keys 0 0", "click pestanaTienda PulsaTienda");
+		Assert.True(Partida.De<Canvas>("Tienda").enabled && !Partida.De<Canvas>("Opciones").enabled);
+		p.Hacer("click pestanaPerfil PulsaPerfil", "wait 0.1");
+		Assert.True(Partida.De<Canvas>("HUDPerfil").enabled);
+		Assert.Equal("100", Texto("textoVidaMax"));
+
+		p.Hacer("click pestanaSkills PulsaSkills");
+		Assert.Equal(0, Partida.De<botonSkills>("comprar").skill);
+		Assert.Equal("5", Texto("precioSkill"));
+		Assert.EndsWith("0/3", Texto("nivelSkill"));
+		Assert.True(Host.Buscar("tapadera").activeInHierarchy);
+		p.Hacer("click comprar PulsaComprar", "click comprar PulsaEquipar");
+		Assert.Equal(1, Guardado().estadoSkills[0]);
+		Assert.Equal(95, Partida.De<dinero>("textoDinero").dineroActual);
+		Assert.Equal(0, Partida.De<botonRodela>("botonSkill0").skill);
+		Assert.True(Partida.De<Image>("iconoSkill0").enabled);
+		p.Hacer("click botonContinuar PulsaContinuar");
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(Partida.De<Canvas>("MenuPausa").enabled);
+
+		p.Hacer("click botonReiniciar PulsaReiniciar", "wait 0.1");
+		Assert.True(Host.Buscar("reiniciarCartel").activeInHierarchy);
+		GameObject viejo = Host.Buscar("guerrero");
+		p.Hacer("click botonSiReiniciar aceptarReiniciar", "wait 1");
+		Assert.Equal("pantalla1", SceneManager.GetActiveScene().name);
+		Assert.NotSame(viejo, Host.Buscar("guerrero"));
+		Assert.Equal(1, Guardado().estadoSkills[0]);
+
+		p.Hacer("wait 1", "click botonPausa PulsaOpciones", "click botonSalir PulsaSalir", "wait 0.1");
+		Assert.True(Host.Buscar("salirCartel").activeInHierarchy);
+		p.Hacer("click botonSiSalir aceptarSalir", "wait 2");
+		Assert.Equal("menu", SceneManager.GetActiveScene().name);
+		Assert.Equal(0, Partida.De<SaveLoads>("HUDMenu").levelJugado[0]);
+		Assert.Equal(0, Host.Errors);
+	}
+
+	[Fact]
+	public void J26_HudArrowsDamageNumbersManaTitleAndRelics()
+	{
+		Partida p = Nivel();
+		p.Hacer("wait 3.5", "keys 1 0", "wait 3", "keys 0 0");
+		Assert.Contains(Todos("aviso"), a => a.GetComponent<Image>().enabled);
+		p.Hacer("click corazones danioMio 10", "wait 0.5");
+		Assert.Equal("-10", Texto("DanioTexto(Clone)"));
+		p.Hacer("wait 2");
+		Assert.Null(Host.Buscar("DanioTexto(Clone)"));
+
+		Partida.De<miMana>("HUDMana").BarraMana = 3;
+		p.Hacer("wait 0.1");
+		Assert.True(Partida.De<Image>("orbeLleno3").enabled && !Partida.De<Image>("orbeLleno4").enabled);
+		Assert.Equal(0.3f, Partida.De<Image>("10orbe").color.a);
+
+		p.Hacer("click tituloNivel cambiarLevel", "click HUDreliquias aparecer", "wait 1");
+		Assert.True(Partida.De<Text>("tituloNivel").enabled);
+		Assert.True(Partida.De<Canvas>("HUDreliquias").enabled && Partida.De<Text>("textoReliquia1").enabled);
+		p.Hacer("wait 4");
+		Assert.False(Partida.De<Text>("tituloNivel").enabled);
+		Assert.Equal(0, Host.Errors);
+	}
+
+	[Fact]
+	public void J27_PotionHealsToTheTop_LifeSkillRaisesTheMaximum()
+	{
+		Partida p = Nivel(g => g.dinero = 100);
+		p.Hacer("click corazones danioMio 30", "click corazones pocionVida 20");
+		Assert.Equal(90, Vida().BarraVida);
+		Assert.Equal("+20", Todos("DanioTexto(Clone)").Last().GetComponent<Text>().text);
+		p.Hacer("click corazones pocionVida 50");
+		Assert.Equal(100, Vida().BarraVida);
+		Assert.Equal("100/100", Texto("textoVida"));
+
+		p.Hacer("click botonLibro PulsaLibro", "click 10skill CambiarSkill 10", "click comprar PulsaComprar");
+		Assert.Equal(120, Vida().maxVidas);
+		Assert.Equal(120, Vida().BarraVida);
+		Assert.Equal(70, Partida.De<dinero>("textoDinero").dineroActual);
+
+		Nivel(g => g.estadoSkills[10] = 2);
+		Assert.Equal(140, Vida().maxVidas);
+		Assert.Equal("140/140", Texto("textoVida"));
+		Assert.Equal(0, Host.Errors);
+	}
+
+	[Fact]
+	public void ArmourLowersTheDamageTaken()
+	{
+		// Pieces 0 and 1 (tiers 0 and 1) resist (1 + 2) * 5 = 15%: 20 - (20 * 15 / 100 + 1) = 16.
+		Nivel(g => g.armadura = new[] { 0, 1, -1, -1 }).Hacer("click corazones danioMio 20");
+		Assert.Equal(84, Vida().BarraVida);
+		Nivel().Hacer("click corazones danioMio 20");
+		Assert.Equal(80, Vida().BarraVida);
+		Assert.Equal(0, Host.Errors);
+	}
+
+	[Fact]
+	public void TheComboCarriesOnOnlyInsideItsWindow()
+	{
+		Partida p = Nivel();
+		p.Hacer("click guerrero PulsaAtaque", "wait 0.1", "click guerrero PulsaAtaque", "wait 0.22", "click guerrero PulsaAtaque");
+		Assert.Equal(2, Heroe().numeroCombo);
+		p.Hacer("wait 0.6", "click guerrero PulsaAtaque");
+		Assert.Equal(1, Heroe().numeroCombo);
+		Assert.Equal(0, Host.Errors);
+	}
+
+	[Fact]
+	public void ARollWaitsItsCooldownByLevel()
+	{
+		Partida p = Nivel(g => g.estadoSkills[0] = 1);
+		Equipar(p, 0);
+		Pulsar(p);
+		p.Hacer("wait 1.4");
+		Pulsar(p);
+		Assert.False(Heroe().rodando);
+		Assert.True(Partida.De<Slider>("cdSlider0").value < 1);
+		p.Hacer("wait 2");
+		Pulsar(p);
+		Assert.True(Heroe().rodando);
+
+		p = Nivel(g => g.estadoSkills[0] = 3);
+		Equipar(p, 0);
+		Pulsar(p);
+		p.Hacer("wait 1.4");
+		Pulsar(p);
+		Assert.True(Heroe().rodando);
+		Assert.Equal(0, Host.Errors);
+	}
+
+	[Fact]
+	public void TheBookRefusesABuyShortOfGoldOrPastTheTop()
+	{
+		Partida p = Nivel(g => g.dinero = 4);
+		p.Hacer("click botonLibro PulsaLibro", "click comprar PulsaComprar");
+		Assert.Equal(0, Guardado().estadoSkills[0]);
+		Assert.Equal(4, Partida.De<dinero>("textoDinero").dineroActual);
+
+		p = Nivel(g => { g.dinero = 1000; g.estadoSkills[0] = 3; });
+		p.Hacer("click botonLibro PulsaLibro", "click comprar PulsaComprar");
+		Assert.Equal(3, Guardado().estadoSkills[0]);
+		Assert.Equal(1000, Partida.De<dinero>("textoDinero").dineroActual);
+		Assert.Equal(0, Host.Errors);
+	}
+
+	[Fact]
+	public void PauseStopsFixedUpdateAndCoroutineWaits()
+	{
+		Partida p = Nivel(g => g.estadoSkills[0] = 3);
+		Equipar(p, 0);
+		Pulsar(p);
+		p.Hacer("wait 0.2", "click botonPausa PulsaOpciones");
+		Vector3 parado = Posicion("guerrero");
+		p.Hacer("wait 2");
+		Assert.Equal(parado, Posicion("guerrero"));
+		Assert.True(Heroe().rodando);
+		p.Hacer("click botonContinuar PulsaContinuar", "wait 0.5");
+		Assert.False(Heroe().rodando);
+		Assert.Equal(0, Host.Errors);
+	}
+}
