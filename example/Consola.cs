@@ -37,6 +37,11 @@ public static class Consola
 		{
 			return "Bad command: " + linea + " (" + ex.Message + ")\n";
 		}
+		catch (Exception ex)
+		{
+			Host.Errors++;
+			return "Exception in " + linea + ": " + ex + "\n";
+		}
 	}
 
 	static float Numero(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
@@ -129,8 +134,15 @@ public static class Consola
 		foreach (GameObject go in Host.Objetos())
 		{
 			Text t = go.GetComponent<Text>();
-			if (t != null && t.enabled && go.activeInHierarchy) sb.Append(go.name + ": " + t.text + "\n");
+			if (t != null && t.enabled && go.activeInHierarchy && EnLienzoVisible(go.transform)) sb.Append(go.name + ": " + t.text + "\n");
 		}
 		return sb.ToString();
+	}
+
+	// A text under a disabled canvas isn't drawn.
+	static bool EnLienzoVisible(Transform t)
+	{
+		Canvas c = t.GetComponent<Canvas>();
+		return (c == null || c.enabled) && (t.parent == null || EnLienzoVisible(t.parent));
 	}
 }

@@ -19,7 +19,12 @@ namespace SmartLocalization
 		{
 			get
 			{
-				if (instancia == null) instancia = new LanguageManager();
+				if (instancia == null)
+				{
+					// Made with the device's language loaded, as the plug-in loads its default one.
+					instancia = new LanguageManager();
+					instancia.ChangeLanguage(UnityEngine.Application.systemLanguage == UnityEngine.SystemLanguage.Spanish ? "es" : "en");
+				}
 				return instancia;
 			}
 		}

@@ -256,6 +256,11 @@ public class NivelTests
 		Assert.True(Partida.De<Canvas>("HUDreliquias").enabled && Partida.De<Text>("textoReliquia1").enabled);
 		p.Hacer("wait 4");
 		Assert.False(Partida.De<Text>("tituloNivel").enabled);
+
+		UnityEngine.Object.Instantiate(Partida.De<crearenemigos>("Generador").prefabBossGob, new Vector3(0, 1.5f, 0), Quaternion.identity);
+		p.Hacer("wait 0.1");
+		Assert.True(Partida.De<Text>("nombreBoss").enabled);
+		Assert.False(string.IsNullOrEmpty(Texto("nombreBoss")));
 		Assert.Equal(0, Host.Errors);
 	}
 
