@@ -85,6 +85,13 @@ public static class EscenaNivel
 			float angulo = i * 45 * Mathf.Deg2Rad;
 			Obj("spawn" + i).transform.position = new Vector3(Mathf.Sin(angulo) * 1.6f, Mathf.Cos(angulo) * 1.6f, 0);
 		}
+		// The arena's walls: the ice man's shards reach to them, bombs and enemies stop at them.
+		for (int i = 0; i < 4; i++)
+		{
+			GameObject pared = Obj("pared" + i, null, "paredes");
+			pared.transform.position = new Vector3(i == 0 ? -2.4f : i == 1 ? 2.4f : 0, i == 2 ? -2.4f : i == 3 ? 2.4f : 0, 0);
+			pared.AddComponent<BoxCollider2D>().size = i < 2 ? new Vector2(0.2f, 5) : new Vector2(5, 0.2f);
+		}
 		GameObject porton = Obj("Porton");
 		porton.transform.position = new Vector3(0, 2.2f, 0);
 		porton.AddComponent<SpriteRenderer>().sprite = new Sprite();

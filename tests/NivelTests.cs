@@ -18,7 +18,7 @@ public class NivelTests
 	static GameObject[] Todos(string nombre) { return Host.Objetos().Where(go => go.name == nombre).ToArray(); }
 
 	// The level started on a save the test changed first, after its first frame.
-	static Partida Nivel(Action<SaveLoads> cambio = null, string escena = "pantalla1")
+	internal static Partida Nivel(Action<SaveLoads> cambio = null, string escena = "pantalla1")
 	{
 		Partida p = new Partida(escena);
 		if (cambio != null)
