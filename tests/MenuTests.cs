@@ -28,17 +28,6 @@ public class MenuTests
 		return p;
 	}
 
-	// What the game prints while these commands run.
-	static string Salida(Partida p, params string[] comandos)
-	{
-		TextWriter antes = Console.Out;
-		StringWriter salida = new StringWriter();
-		Console.SetOut(salida);
-		try { p.Hacer(comandos); }
-		finally { Console.SetOut(antes); }
-		return salida.ToString();
-	}
-
 	[Fact]
 	public void J1_IntroPlaysAndLoadsTheMenu_SkipLoadsItSooner()
 	{
@@ -220,7 +209,7 @@ public class MenuTests
 		p.Hacer("wait 1");
 		Assert.Equal(1, Partida.De<Image>("botonPerfil").color.a);
 		Assert.Equal("1.79 $", Texto("precio100"));
-		Assert.Contains("ACHIEVEMENT_ID_GOD", Salida(p, "click botonPerfil PulsaPerfilMenu"));
+		Assert.Contains("ACHIEVEMENT_ID_GOD", p.Salida("click botonPerfil PulsaPerfilMenu"));
 
 		Host.Start("pantalla1");
 		p.Hacer("wait 1");
@@ -273,7 +262,7 @@ public class MenuTests
 	public void J12_LinksOpenTheirAddresses()
 	{
 		Partida p = new Partida("menu");
-		string salida = Salida(p, "click botonTwitter PulsaTwitterMenu", "click botonFacebook PulsaFaceMenu", "click botonWeb PulsaWebMenu", "click botonValorar PulsaRateMenu");
+		string salida = p.Salida("click botonTwitter PulsaTwitterMenu", "click botonFacebook PulsaFaceMenu", "click botonWeb PulsaWebMenu", "click botonValorar PulsaRateMenu");
 		Assert.Contains("OpenURL https://twitter.com/", salida);
 		Assert.Contains("OpenURL https://es-es.facebook.com/", salida);
 		Assert.Contains("OpenURL https://studio.example/", salida);

@@ -31,17 +31,6 @@ public class NivelTests
 		return p;
 	}
 
-	// What the game prints while these commands run.
-	static string Salida(Partida p, params string[] comandos)
-	{
-		TextWriter antes = Console.Out;
-		StringWriter salida = new StringWriter();
-		Console.SetOut(salida);
-		try { p.Hacer(comandos); }
-		finally { Console.SetOut(antes); }
-		return salida.ToString();
-	}
-
 	// Skill s (0..4) equipped on the first HUD button through the book.
 	static void Equipar(Partida p, int s)
 	{
@@ -170,7 +159,7 @@ public class NivelTests
 		Partida.De<dinero>("textoDinero").dineroTemp = 7;
 		Vida().BarraVida = 10;
 		enemyVida goblin = GoblinDelante(p);
-		string salida = Salida(p, "wait 2", "keys 1 0", "wait 2");
+		string salida = p.Salida("wait 2", "keys 1 0", "wait 2");
 		Assert.True(Heroe().muerto);
 		Assert.Equal(0f, Posicion("guerrero").x, 2);
 		Assert.Equal("musicaMuerto", Partida.De<AudioSource>("Main Camera").clip.name);
@@ -183,7 +172,7 @@ public class NivelTests
 		p = Nivel(g => g.level[9] = 1);
 		Vida().BarraVida = 10;
 		GoblinDelante(p);
-		Assert.DoesNotContain("Interstitial", Salida(p, "wait 4"));
+		Assert.DoesNotContain("Interstitial", p.Salida("wait 4"));
 		Assert.True(Host.Buscar("carteMuerte").activeInHierarchy);
 		Assert.Equal(0, Host.Errors);
 	}

@@ -24,5 +24,16 @@ public sealed class Partida
 		return salida;
 	}
 
+	// What the game prints while these commands run.
+	public string Salida(params string[] comandos)
+	{
+		TextWriter antes = Console.Out;
+		StringWriter salida = new StringWriter();
+		Console.SetOut(salida);
+		try { Hacer(comandos); }
+		finally { Console.SetOut(antes); }
+		return salida.ToString();
+	}
+
 	public static T De<T>(string objeto) { return Host.Buscar(objeto).GetComponent<T>(); }
 }
