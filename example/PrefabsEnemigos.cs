@@ -13,14 +13,14 @@ public static class PrefabsEnemigos
 	{
 		Enemigos(g);
 		GameObject zarpazo = Zarpazo("ataqueGato");
-		g.prefabGobArco = Tirador("goblinArco", Lanzador("ataqueArquero", Proyectil("flechaGrupo", "flecha")));
-		g.prefabGato = Gato("gato", zarpazo);
-		g.prefabGato2 = Gato("gato2", zarpazo);
+		g.prefabGobArco = ConAtaque("goblinArco", Lanzador("ataqueArquero", Proyectil("flechaGrupo", "flecha")));
+		g.prefabGato = ConAtaque("gato", zarpazo);
+		g.prefabGato2 = ConAtaque("gato2", zarpazo);
 		g.prefabMari = Mariposa("maripo", zarpazo);
 		g.prefabMari2 = Mariposa("maripo2", zarpazo);
 		g.prefabGus = Gusano();
-		g.prefabHieloMan = HieloMan();
-		g.prefabEnano = Tirador("enano", Lanzador("ataqueEnano", Bomba()));
+		g.prefabHieloMan = ConAtaque("hieloMan", Hielo("hielo"));
+		g.prefabEnano = ConAtaque("enano", Lanzador("ataqueEnano", Bomba()));
 		g.prefabGnomo = Gnomo();
 		GameObject slimXS = Slime("SlimXS", 0.05f, "ataqueSlimeXS", null);
 		GameObject slimS = Slime("SlimS", 0.08f, "ataqueSlimeS", slimXS);
@@ -49,11 +49,12 @@ public static class PrefabsEnemigos
 		return go;
 	}
 
-	// Archers and the dwarf: ataqueArquero fires its projectile along the enemy's aim.
-	static GameObject Tirador(string nombre, GameObject disparo)
+	// An enemy that strikes with its attack prefab: the cats' swing, the archers' and the dwarf's
+	// throw (ataqueArquero fires its projectile along the enemy's aim), the ice man's shards (hielo).
+	static GameObject ConAtaque(string nombre, GameObject ataque)
 	{
 		GameObject go = Enemigo(nombre, 0.08f);
-		go.GetComponent<Persigue>().prefabEspadazo = disparo;
+		go.GetComponent<Persigue>().prefabEspadazo = ataque;
 		return go;
 	}
 
@@ -96,13 +97,6 @@ public static class PrefabsEnemigos
 		return go;
 	}
 
-	static GameObject Gato(string nombre, GameObject zarpazo)
-	{
-		GameObject go = Enemigo(nombre, 0.08f);
-		go.GetComponent<Persigue>().prefabEspadazo = zarpazo;
-		return go;
-	}
-
 	// Butterflies: wings "mariposa" with their own Animator, and dust of their own (Persigue adds none).
 	static GameObject Mariposa(string nombre, GameObject zarpazo)
 	{
@@ -130,54 +124,12 @@ public static class PrefabsEnemigos
 		return go;
 	}
 
-	// The ice man's strike: ice shards (hielo) toward the hero.
-	static GameObject HieloMan()
-	{
-		GameObject go = Enemigo("hieloMan", 0.08f);
-		go.GetComponent<Persigue>().prefabEspadazo = Hielo("hielo");
-		return go;
-	}
-
 	static GameObject Hielo(string nombre)
 	{
 		GameObject go = Blanco(nombre);
 		go.AddComponent<Animator>();
 		go.AddComponent<hielo>();
 		return go;
-	}
-
-	// A body on the enemies' tag and layer, with its collider.
-	static GameObject Cuerpo(string nombre, float radio)
-	{
-		GameObject go = Prefab(nombre);
-		go.tag = "enemigos";
-		go.layer = 13;
-		go.AddComponent<SpriteRenderer>().sprite = new Sprite();
-		go.AddComponent<Rigidbody2D>();
-		go.AddComponent<CircleCollider2D>().radius = radio;
-		return go;
-	}
-
-	static GameObject Airbag(Transform padre)
-	{
-		GameObject go = Obj("airbag", padre);
-		CircleCollider2D c = go.AddComponent<CircleCollider2D>();
-		c.radius = 0.05f;
-		c.isTrigger = true;
-		go.AddComponent<airbager>();
-		return go;
-	}
-
-	static enemyVida Vida(string nombre, Transform padre, bool visible)
-	{
-		Canvas c = Lienzo(nombre, padre, visible);
-		enemyVida v = c.gameObject.AddComponent<enemyVida>();
-		v.vidaSlider = ObjUI("barraVida", c.transform).AddComponent<Slider>();
-		v.prefabPocion = pocion;
-		v.prefabMana = orbe;
-		v.prefabMoneda = monedaPeq;
-		v.prefabMoneda2 = PrefabsNivel.moneda;
-		return v;
 	}
 
 	// A boss's bar: always shown, with the boss's name (nombreBosses, by the canvas's name), and the

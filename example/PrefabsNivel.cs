@@ -133,23 +133,49 @@ public static partial class PrefabsNivel
 		return (RectTransform)go.transform;
 	}
 
-	// What every chasing enemy has: body, collider, health bar "CanvasVida", obstacle airbag,
-	// detector, off-screen arrow and the state machine starting in chase (patrol disabled).
-	public static GameObject Enemigo(string nombre, float radio)
+	// A body on the enemies' tag and layer, with its collider.
+	public static GameObject Cuerpo(string nombre, float radio)
 	{
 		GameObject go = Prefab(nombre);
 		go.tag = "enemigos";
 		go.layer = 13;
 		go.AddComponent<SpriteRenderer>().sprite = new Sprite();
-		Animator anim = go.AddComponent<Animator>();
 		go.AddComponent<Rigidbody2D>();
 		go.AddComponent<CircleCollider2D>().radius = radio;
+		return go;
+	}
 
-		GameObject airbag = Obj("airbag", go.transform);
-		CircleCollider2D ca = airbag.AddComponent<CircleCollider2D>();
-		ca.radius = 0.05f;
-		ca.isTrigger = true;
-		airbag.AddComponent<airbager>();
+	// The trigger ahead of an enemy that senses walls, towers and other enemies.
+	public static GameObject Airbag(Transform padre)
+	{
+		GameObject go = Obj("airbag", padre);
+		CircleCollider2D c = go.AddComponent<CircleCollider2D>();
+		c.radius = 0.05f;
+		c.isTrigger = true;
+		go.AddComponent<airbager>();
+		return go;
+	}
+
+	// An enemy's health bar and the drops of its death.
+	public static enemyVida Vida(string nombre, Transform padre, bool visible)
+	{
+		Canvas c = Lienzo(nombre, padre, visible);
+		enemyVida v = c.gameObject.AddComponent<enemyVida>();
+		v.vidaSlider = ObjUI("barraVida", c.transform).AddComponent<Slider>();
+		v.prefabPocion = pocion;
+		v.prefabMana = orbe;
+		v.prefabMoneda = monedaPeq;
+		v.prefabMoneda2 = moneda;
+		return v;
+	}
+
+	// What every chasing enemy has: body, collider, health bar "CanvasVida", obstacle airbag,
+	// detector, off-screen arrow and the state machine starting in chase (patrol disabled).
+	public static GameObject Enemigo(string nombre, float radio)
+	{
+		GameObject go = Cuerpo(nombre, radio);
+		Animator anim = go.AddComponent<Animator>();
+		GameObject airbag = Airbag(go.transform);
 
 		GameObject det = Obj("detector", go.transform);
 		CircleCollider2D cd = det.AddComponent<CircleCollider2D>();
@@ -157,14 +183,7 @@ public static partial class PrefabsNivel
 		cd.isTrigger = true;
 		detector detector = det.AddComponent<detector>();
 
-		GameObject canvas = ObjUI("CanvasVida", go.transform);
-		canvas.AddComponent<Canvas>().enabled = false;
-		enemyVida vida = canvas.AddComponent<enemyVida>();
-		vida.vidaSlider = ObjUI("barraVida", canvas.transform).AddComponent<Slider>();
-		vida.prefabPocion = pocion;
-		vida.prefabMana = orbe;
-		vida.prefabMoneda = monedaPeq;
-		vida.prefabMoneda2 = moneda;
+		enemyVida vida = Vida("CanvasVida", go.transform, false);
 		vida.prefabExplo = explo;
 
 		Image flecha = Imagen("aviso", go.transform);
