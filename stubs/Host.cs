@@ -338,7 +338,6 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, float> ejes = new Dictionary<string, float>();
 		static readonly HashSet<KeyCode> soltadas = new HashSet<KeyCode>();
-		static readonly HashSet<KeyCode> esteFrame = new HashSet<KeyCode>();
 
 		public static void SetAxis(string eje, float valor) { ejes[eje] = valor; }
 		// A key pressed and let go: GetKeyUp answers true through the next frame.

@@ -10,8 +10,7 @@ public class EnemigosTests
 	static SaveLoads Guardado() { return Partida.De<SaveLoads>("Generador"); }
 	static crearenemigos Generador() { return Partida.De<crearenemigos>("Generador"); }
 	static miVida Vida() { return Partida.De<miVida>("corazones"); }
-	static GameObject[] Todos(string nombre) { return Host.Objetos().Where(go => go.name == nombre).ToArray(); }
-	static int Monedas() { return Todos("moneda").Length * 5 + Todos("monedaPeq").Length; }
+	static int Monedas() { return Partida.Todos("moneda").Length * 5 + Partida.Todos("monedaPeq").Length; }
 
 	static GameObject Poner(GameObject prefab, float y = -0.6f)
 	{
@@ -66,12 +65,12 @@ public class EnemigosTests
 			p.Hacer("wait 0.5");
 			Vida().BarraVida = 100;
 			if (!oleadas.Contains(Partida.De<Text>("numOleada").text)) oleadas.Add(Partida.De<Text>("numOleada").text);
-			foreach (enemyVida e in Host.Objetos().Where(go => go.name == "CanvasVida").Select(go => go.GetComponent<enemyVida>()).ToArray())
+			foreach (enemyVida e in Partida.Todos("CanvasVida").Select(go => go.GetComponent<enemyVida>()))
 				e.danioEnemigo(100);
 		}
 		Assert.Equal(new[] { "", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10" }, oleadas);
 		p.Hacer("wait 8");
-		Assert.Single(Todos("Bossgoblin(Clone)"));
+		Assert.Single(Partida.Todos("Bossgoblin(Clone)"));
 		Assert.Equal("musicaBoss", Partida.De<AudioSource>("Main Camera").clip.name);
 		Assert.Equal(0, Generador().scriptMana.BarraMana);
 		Assert.True(Partida.De<Camera>("Main Camera").orthographicSize >= 1.5f);
@@ -129,7 +128,7 @@ public class EnemigosTests
 		leido.Cargar();
 		Assert.Equal(1, leido.level[1]);
 		Assert.Equal(0, leido.level[2]);
-		Assert.Single(Todos("cofre(Clone)"));
+		Assert.Single(Partida.Todos("cofre(Clone)"));
 		Assert.Equal(0, Host.Errors);
 	}
 
@@ -184,10 +183,10 @@ public class EnemigosTests
 			Partida p = NivelTests.Nivel(g => g.dificultad = dificultad);
 			Generador().level = 2;
 			p.Hacer("wait 8");
-			int coste = Todos("goblin(Clone)").Length + 2 * (Todos("goblinEspada(Clone)").Length + Todos("goblinEspada2(Clone)").Length);
+			int coste = Partida.Todos("goblin(Clone)").Length + 2 * (Partida.Todos("goblinEspada(Clone)").Length + Partida.Todos("goblinEspada2(Clone)").Length);
 			// Wave 3's budget is 3 + 1 and the doubled difficulty; the last spawn may pass it by one.
 			Assert.InRange(coste, 5 + 2 * dificultad, 6 + 2 * dificultad);
-			if (dificultad == 2) Assert.Empty(Todos("goblin(Clone)"));
+			if (dificultad == 2) Assert.Empty(Partida.Todos("goblin(Clone)"));
 		}
 		Assert.Equal(0, Host.Errors);
 	}
@@ -204,7 +203,7 @@ public class EnemigosTests
 		Assert.Equal(2, Guardado().level[0]);
 		Assert.Equal(-1, Guardado().level[1]);
 		Assert.False(boss.GetComponent<Invoca>().enabled);
-		Assert.Empty(Todos("cristal(Clone)"));
+		Assert.Empty(Partida.Todos("cristal(Clone)"));
 		Assert.Equal(0, Host.Errors);
 	}
 
@@ -231,7 +230,7 @@ public class EnemigosTests
 		Partida p = Boss(1);
 		Host.Buscar("CanvasBoss").GetComponent<enemyVida>().danioEnemigo(1000);
 		p.Hacer("wait 6");
-		Assert.Single(Todos("armadura(Clone)"));
+		Assert.Single(Partida.Todos("armadura(Clone)"));
 		Assert.False(Partida.De<puerta>("Porton").abierta);
 		Assert.Equal(0, Host.Errors);
 	}
@@ -245,14 +244,14 @@ public class EnemigosTests
 		foreach (string tamanio in new[] { "SlimG", "SlimM", "SlimS" })
 		{
 			p.Hacer("wait 1");
-			foreach (GameObject slime in Todos(tamanio + "(Clone)")) Golpear(slime, 100);
+			foreach (GameObject slime in Partida.Todos(tamanio + "(Clone)")) Golpear(slime, 100);
 			p.Hacer("wait 1");
-			Assert.Empty(Todos(tamanio + "(Clone)"));
+			Assert.Empty(Partida.Todos(tamanio + "(Clone)"));
 		}
-		Assert.Equal(8, Todos("SlimXS(Clone)").Length);
-		foreach (GameObject slime in Todos("SlimXS(Clone)")) Golpear(slime, 100);
+		Assert.Equal(8, Partida.Todos("SlimXS(Clone)").Length);
+		foreach (GameObject slime in Partida.Todos("SlimXS(Clone)")) Golpear(slime, 100);
 		p.Hacer("wait 3");
-		Assert.Empty(Todos("SlimXS(Clone)"));
+		Assert.Empty(Partida.Todos("SlimXS(Clone)"));
 		Assert.True(Monedas() >= 8);
 		Assert.Equal(0, Host.Errors);
 	}

@@ -15,7 +15,6 @@ public class NivelTests
 	static miVida Vida() { return Partida.De<miVida>("corazones"); }
 	static Vector3 Posicion(string objeto) { return Host.Buscar(objeto).transform.position; }
 	static string Texto(string objeto) { return Partida.De<Text>(objeto).text; }
-	static GameObject[] Todos(string nombre) { return Host.Objetos().Where(go => go.name == nombre).ToArray(); }
 
 	// The level started on a save the test changed first, after its first frame.
 	internal static Partida Nivel(Action<SaveLoads> cambio = null, string escena = "pantalla1")
@@ -43,7 +42,7 @@ public class NivelTests
 	static enemyVida GoblinDelante(Partida p)
 	{
 		p.Hacer("wait 3.5");
-		return Delante(Todos("goblin(Clone)")[0].GetComponentInChildren<enemyVida>());
+		return Delante(Partida.Todos("goblin(Clone)")[0].GetComponentInChildren<enemyVida>());
 	}
 
 	static enemyVida Delante(enemyVida vida)
@@ -59,7 +58,7 @@ public class NivelTests
 		p.Hacer("wait 4");
 		Assert.Equal("Verdino 1", Texto("textoZona"));
 		Assert.Equal("1", Texto("numOleada"));
-		Assert.Equal(2, Todos("goblin(Clone)").Length);
+		Assert.Equal(2, Partida.Todos("goblin(Clone)").Length);
 		p.Hacer("keys 1 1", "wait 1", "keys 0 0", "wait 2");
 		Assert.True(Posicion("cameraRig").x > 0.5f && Posicion("cameraRig").y > 0.5f);
 		Assert.Equal(0, Host.Errors);
@@ -67,8 +66,8 @@ public class NivelTests
 		p = Nivel(g => g.dificultad = 1, "pantalla3");
 		p.Hacer("wait 4");
 		Assert.Equal("Helaris 1", Texto("textoZona"));
-		Assert.Single(Todos("gusano(Clone)"));
-		Assert.Single(Todos("SlimM(Clone)"));
+		Assert.Single(Partida.Todos("gusano(Clone)"));
+		Assert.Single(Partida.Todos("SlimM(Clone)"));
 		Assert.Equal(0, Host.Errors);
 	}
 
@@ -126,7 +125,7 @@ public class NivelTests
 		Pulsar(p);
 		p.Hacer("wait 0.1");
 		Assert.True(Heroe().stuneando && Host.Buscar("aturdir(Clone)") != null);
-		Assert.True(Todos("goblin(Clone)").All(g => g.GetComponent<Persigue>().stuneado));
+		Assert.True(Partida.Todos("goblin(Clone)").All(g => g.GetComponent<Persigue>().stuneado));
 		p.Hacer("wait 1");
 		Equipar(p, 0);
 		Pulsar(p);
@@ -134,7 +133,7 @@ public class NivelTests
 		p.Hacer("wait 1.3");
 
 		// Fire burns the (stunned) goblin it touches by its level.
-		GameObject goblin = Todos("goblin(Clone)")[0];
+		GameObject goblin = Partida.Todos("goblin(Clone)")[0];
 		goblin.transform.position = Posicion("guerrero");
 		Equipar(p, 3);
 		Pulsar(p);
@@ -229,7 +228,7 @@ public class NivelTests
 	{
 		Partida p = Nivel();
 		p.Hacer("wait 3.5", "keys 1 0", "wait 3", "keys 0 0");
-		Assert.Contains(Todos("aviso"), a => a.GetComponent<Image>().enabled);
+		Assert.Contains(Partida.Todos("aviso"), a => a.GetComponent<Image>().enabled);
 		p.Hacer("click corazones danioMio 10", "wait 0.5");
 		Assert.Equal("-10", Texto("DanioTexto(Clone)"));
 		p.Hacer("wait 2");
@@ -259,7 +258,7 @@ public class NivelTests
 		Partida p = Nivel(g => g.dinero = 100);
 		p.Hacer("click corazones danioMio 30", "click corazones pocionVida 20");
 		Assert.Equal(90, Vida().BarraVida);
-		Assert.Equal("+20", Todos("DanioTexto(Clone)").Last().GetComponent<Text>().text);
+		Assert.Equal("+20", Partida.Todos("DanioTexto(Clone)").Last().GetComponent<Text>().text);
 		p.Hacer("click corazones pocionVida 50");
 		Assert.Equal(100, Vida().BarraVida);
 		Assert.Equal("100/100", Texto("textoVida"));

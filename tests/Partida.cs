@@ -1,6 +1,7 @@
 // Test helper: a fresh game in its own save folder, started at a scene and played by typed commands.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -36,4 +37,7 @@ public sealed class Partida
 	}
 
 	public static T De<T>(string objeto) { return Host.Buscar(objeto).GetComponent<T>(); }
+
+	// Every object of the scene with that name.
+	public static GameObject[] Todos(string nombre) { return Host.Objetos().Where(go => go.name == nombre).ToArray(); }
 }
