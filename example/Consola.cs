@@ -22,13 +22,13 @@ public static class Consola
 		{
 			switch (p[0])
 			{
-				case "click": return Click(Objeto(p[1]), p[2], p.Length > 3 ? p[3] : null);
+				case "click": return Click(Resto(linea, p[0]));
 				case "touch": return Tocar(Objeto(p[1]), new Vector2(Numero(p[2]), Numero(p[3])));
 				case "release": return Soltar(Objeto(p[1]));
 				case "keys": Input.SetAxis("Horizontal", Numero(p[1])); Input.SetAxis("Vertical", Numero(p[2])); return "";
 				case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), p[1], true)); return "";
 				case "wait": Host.Run(Numero(p[1])); return "";
-				case "show": return Mostrar(p[1]);
+				case "show": return Mostrar(Resto(linea, p[0]));
 				case "texts": return Textos();
 				default: return "Unknown command: " + p[0] + "\n";
 			}
@@ -53,28 +53,27 @@ public static class Consola
 		return go;
 	}
 
-	static string Click(GameObject go, string metodo, string arg)
+	// The name is the rest of the line, so it may hold spaces ("Main Camera").
+	static string Resto(string linea, string comando)
 	{
-		Button boton = go.GetComponent<Button>();
-		if (boton != null && !boton.enabled) return "Button disabled: " + go.name + "\n";
-		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
+		return linea.Trim().Substring(comando.Length).Trim();
+	}
+
+	// A tap on the button: its click list runs only when it is enabled and drawn.
+	static string Click(string nombre)
+	{
+		GameObject go = GameObject.Find(nombre);
+		Button boton = go == null ? null : go.GetComponent<Button>();
+		Image imagen = go == null ? null : go.GetComponent<Image>();
+		if (boton == null || !boton.enabled || (imagen != null && !imagen.enabled) || !EnLienzoVisible(go.transform))
+			return "Nothing to tap at " + nombre + "\n";
+		try { boton.onClick.Invoke(); }
+		catch (Exception ex)
 		{
-			MethodInfo m = mb.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.Public);
-			if (m == null || m.GetParameters().Length != (arg == null ? 0 : 1)) continue;
-			object[] args = arg == null ? null : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
-			try
-			{
-				object r = m.Invoke(mb, args);
-				if (r is IEnumerator e) mb.StartCoroutine(e);
-			}
-			catch (TargetInvocationException ex)
-			{
-				Host.Errors++;
-				return "Exception in " + mb.GetType().Name + "." + metodo + ": " + ex.InnerException + "\n";
-			}
-			return "";
+			Host.Errors++;
+			return "Exception in the click list of " + nombre + ": " + ex + "\n";
 		}
-		return "No method " + metodo + " on " + go.name + "\n";
+		return "";
 	}
 
 	static string Tocar(GameObject go, Vector2 punto)

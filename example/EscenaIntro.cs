@@ -25,6 +25,7 @@ public static class EscenaIntro
 		intro.fondoNegro = fondoNegro;
 		intro.nave = (RectTransform)naveObj.transform;
 		intro.musica = Sonido("musicaIntro");
+		Pulsable(saltar, intro.SaltarIntro);
 
 		traduccionIntro textos = Obj("Traductor").AddComponent<traduccionIntro>();
 		textos.intro0 = Texto("intro0", lienzo);

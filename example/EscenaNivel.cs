@@ -2,6 +2,7 @@
 // scene's name): the objects, names, tags, layers and inspector values the level scripts look up,
 // with blank art. UI positions are screen pixels from the centre; the pad (PadBack) is centred on
 // screen point (100, 200) and reaches 100 px each way.
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -146,6 +147,7 @@ public static class EscenaNivel
 		pad.gameObject.AddComponent<Pad>();
 		Imagen("padKnob", pad.transform);
 		Image ataque = Imagen("botonAtaque", hud);
+		Pulsable(ataque.gameObject, mov.PulsaAtaque);
 		ataque.rectTransform.position = new Vector3(540, -260, 0);
 		botonRodela[] rodelas = new botonRodela[3];
 		Slider[] enfriando = new Slider[3];
@@ -226,7 +228,8 @@ public static class EscenaNivel
 		vida.numEnemigos1 = Texto("numEnemigos1", vida.carteVictoria.transform);
 		vida.numOro1 = Texto("numOro1", vida.carteVictoria.transform);
 
-		// The pause menu: its canvases start hidden; every button has botones with the same fields.
+		// The pause menu: its canvases start hidden. The pause button's botones takes every press of the
+		// menu; the book's skill slots have botones of their own for their sprite.
 		Canvas menu = Lienzo("MenuPausa", hud, false);
 		Canvas opciones = Lienzo("Opciones", hud, false);
 		Canvas tienda = Lienzo("Tienda", hud, false);
@@ -258,14 +261,17 @@ public static class EscenaNivel
 		foreach (int i in new[] { 0, 1, 2, 3, 4, 10, 11, 12, 13, 14 })
 		{
 			slots[i] = Imagen(i + "skill", libro.transform).gameObject.AddComponent<botonSkills>();
+			int skill = i;
+			Pulsable(slots[i].gameObject, () => slots[skill].CambiarSkill(skill));
 			slots[i].precios = precios[i];
 			slots[i].tapadera = Imagen("tapadera", slots[i].transform).gameObject;
 		}
 		botonSkills comprar = Imagen("comprar", libro.transform).gameObject.AddComponent<botonSkills>();
+		Pulsable(comprar.gameObject, comprar.PulsaComprar);
 		comprar.textoNombre = Texto("nombreSkill", libro.transform);
 		comprar.textoNivel = Texto("nivelSkill", libro.transform);
 		comprar.textoPrecio = Texto("precioSkill", libro.transform);
-		comprar.botonEquipar = Imagen("equipar", libro.transform);
+		comprar.botonEquipar = Boton("equipar", libro.transform, comprar.PulsaEquipar).GetComponent<Image>();
 		comprar.botonEquipar.enabled = false;
 		comprar.iconoEquipada = Imagen("iconoSkill0", rodelas[0].transform);
 		comprar.iconoEquipada.enabled = false;
@@ -280,18 +286,26 @@ public static class EscenaNivel
 		comprar.tienda = Texto("textoTienda", tienda.transform);
 		comprar.oro = Texto("textoTuOro", tienda.transform);
 
-		System.Collections.Generic.List<botones> todos = new System.Collections.Generic.List<botones>();
-		todos.Add(pausa.AddComponent<botones>());
-		foreach (string b in new[] { "botonLibro", "botonContinuar", "pestanaSkills", "pestanaOpciones", "pestanaTienda", "pestanaPerfil" })
-			todos.Add(Imagen(b, b == "botonLibro" ? hud : menu.transform).gameObject.AddComponent<botones>());
-		foreach (string b in new[] { "botonMusica", "botonSonido", "botonSalir", "botonReiniciar" })
-			todos.Add(Imagen(b, opciones.transform).gameObject.AddComponent<botones>());
-		foreach (string b in new[] { "boton50Oro", "boton100Oro", "boton200Oro" })
-			todos.Add(Imagen(b, tienda.transform).gameObject.AddComponent<botones>());
-		todos.Add(Imagen("botonSiSalir", salir.transform).gameObject.AddComponent<botones>());
-		todos.Add(Imagen("botonNoSalir", salir.transform).gameObject.AddComponent<botones>());
-		todos.Add(Imagen("botonSiReiniciar", reiniciar.transform).gameObject.AddComponent<botones>());
-		todos.Add(Imagen("botonNoReiniciar", reiniciar.transform).gameObject.AddComponent<botones>());
+		botones menuPausa = pausa.AddComponent<botones>();
+		List<botones> todos = new List<botones> { menuPausa };
+		Pulsable(pausa, menuPausa.PulsaOpciones);
+		GameObject botonLibro = Boton("botonLibro", hud, menuPausa.PulsaLibro);
+		Boton("botonContinuar", menu.transform, menuPausa.PulsaContinuar);
+		Boton("pestanaSkills", menu.transform, menuPausa.PulsaSkills);
+		Boton("pestanaOpciones", menu.transform, menuPausa.PulsaOpciones2);
+		Boton("pestanaTienda", menu.transform, menuPausa.PulsaTienda);
+		Boton("pestanaPerfil", menu.transform, menuPausa.PulsaPerfil);
+		Boton("botonMusica", opciones.transform, menuPausa.PulsaMusica);
+		Boton("botonSonido", opciones.transform, menuPausa.PulsaSonido);
+		Boton("botonSalir", opciones.transform, menuPausa.PulsaSalir);
+		Boton("botonReiniciar", opciones.transform, menuPausa.PulsaReiniciar);
+		Boton("boton50Oro", tienda.transform, menuPausa.Pulsa50Oro);
+		Boton("boton100Oro", tienda.transform, menuPausa.Pulsa100Oro);
+		Boton("boton200Oro", tienda.transform, menuPausa.Pulsa200Oro);
+		Boton("botonSiSalir", salir.transform, menuPausa.aceptarSalir);
+		Boton("botonNoSalir", salir.transform, menuPausa.cancelarSalir);
+		Boton("botonSiReiniciar", reiniciar.transform, menuPausa.aceptarReiniciar);
+		Boton("botonNoReiniciar", reiniciar.transform, menuPausa.cancelarReiniciar);
 		for (int i = 0; i < 5; i++)
 			todos.Add(Imagen("skill" + i, libro.transform, "botonSkill").gameObject.AddComponent<botones>());
 		foreach (botones b in todos)
@@ -307,7 +321,7 @@ public static class EscenaNivel
 			b.botonRodela = rodelas[0].gameObject;
 			b.botonRodela1 = rodelas[1].gameObject;
 			b.botonRodela2 = rodelas[2].gameObject;
-			b.libro = todos[1].gameObject;
+			b.libro = botonLibro;
 			b.fondoNegro = negro;
 			b.guardado = guardado;
 			b.nuevoSprite = new Sprite();
@@ -324,7 +338,7 @@ public static class EscenaNivel
 			b.sonidoNoBoton = sonidoNoBoton;
 			b.Musicawav = musica;
 		}
-		vida.scriptBotones = todos[0];
+		vida.scriptBotones = menuPausa;
 
 		// The profile: armour pieces three levels under HUDPerfil, level, exp and totals.
 		Transform recuadro = ObjUI("recuadro2", ObjUI("recuadro", perfil.transform).transform).transform;

@@ -1,10 +1,8 @@
 // The "tutorial" scene: a level (EscenaNivel's objects, world 0: no towers, no ice; crearenemigos
 // has no waves for this scene) plus the practice dummy, the tutorial script with its hints and black
-// covers, Buttons on pause and book (the tutorial unlocks them), the victory poster's exit and the
-// SceneLoader (Space loads the menu). Art is blank.
-using System.Reflection;
+// covers, and the victory poster's exit, which saves the tutorial as done. The tutorial unlocks the
+// pause and book buttons. Art is blank.
 using UnityEngine;
-using UnityEngine.UI;
 using static Fabrica;
 
 public static class EscenaTutorial
@@ -43,9 +41,7 @@ public static class EscenaTutorial
 		t.TutContinuar03 = Flecha("TutContinuar03", hud);
 		t.TutRodela = Pista("TutRodela", hud, "Pulsa el botón de habilidad para rodar");
 		t.pause = Host.Buscar("botonPausa");
-		t.pause.AddComponent<Button>();
 		t.libro = Host.Buscar("botonLibro");
-		t.libro.AddComponent<Button>();
 		t.skills = Host.Buscar("Libro").GetComponent<Canvas>();
 		t.perfil = Host.Buscar("HUDPerfil").GetComponent<Canvas>();
 		t.menu = Host.Buscar("MenuPausa").GetComponent<Canvas>();
@@ -58,14 +54,10 @@ public static class EscenaTutorial
 		t.scriptGenerador = gen;
 		t.scriptPuerta = Host.Buscar("Porton").GetComponent<puerta>();
 
-		// The victory poster's exit (with miVida.guardarTutorial in the editor's click list).
-		GameObject salir = Object.Instantiate(Host.Buscar("botonSiSalir"), Vector3.zero, Quaternion.identity);
-		salir.name = "botonSalirVictoria";
-		salir.transform.SetParent(Host.Buscar("carteVictoria").transform);
-
-		SceneLoader cargador = Obj("SceneLoader").AddComponent<SceneLoader>();
-		typeof(SceneLoader).GetField("scene", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(cargador, 1);
-		typeof(SceneLoader).GetField("loadingText", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(cargador, Texto("textoCargando", hud, "Cargando..."));
+		// The victory poster's exit: its click list saves the tutorial as done, then leaves as the
+		// pause menu's exit does (whose save then holds it).
+		Boton("botonSalirVictoria", Host.Buscar("carteVictoria").transform,
+			Host.Buscar("corazones").GetComponent<miVida>().guardarTutorial, t.pause.GetComponent<botones>().aceptarSalir);
 	}
 
 	static GameObject Pista(string nombre, Transform padre, string texto)

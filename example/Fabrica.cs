@@ -1,6 +1,7 @@
 // Helpers the scene builders share to make objects as the editor would: named, parented, tagged,
 // with components whose inspector fields the builder then sets. Art is blank.
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 public static class Fabrica
@@ -33,6 +34,22 @@ public static class Fabrica
 		Image i = ObjUI(nombre, padre, tag).AddComponent<Image>();
 		i.sprite = new Sprite();
 		return i;
+	}
+
+	// A Button on go whose click list runs these calls, as the editor's OnClick list sets it.
+	public static Button Pulsable(GameObject go, params UnityAction[] llamadas)
+	{
+		Button b = go.AddComponent<Button>();
+		foreach (UnityAction llamada in llamadas) b.onClick.AddListener(llamada);
+		return b;
+	}
+
+	// A button image whose tap runs these calls.
+	public static GameObject Boton(string nombre, Transform padre, params UnityAction[] llamadas)
+	{
+		GameObject go = Imagen(nombre, padre).gameObject;
+		Pulsable(go, llamadas);
+		return go;
 	}
 
 	public static Text Texto(string nombre, Transform padre = null, string texto = "")

@@ -1,4 +1,5 @@
-// The game as the player's device holds it: its scenes in build order and the save folder.
+// The game as the player's device holds it: its scenes in build order (those only the command line
+// starts come last) and the save folder.
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -26,5 +27,8 @@ public static class Juego
 		Host.AddScene("menu", EscenaMenu.Construir);
 		Host.AddScene("tutorial", EscenaTutorial.Construir);
 		for (int i = 1; i <= 4; i++) Host.AddScene("pantalla" + i, EscenaNivel.Construir);
+		Host.AddScene("menu2", EscenaMenu.ConstruirMenu2);
+		Host.AddScene("menuOpc", EscenaMenu.ConstruirMenuOpc);
+		Host.AddScene("cargador", EscenaCargador.Construir);
 	}
 }

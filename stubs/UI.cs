@@ -1,5 +1,8 @@
-// Stand-ins for Unity's UI (UnityEngine.UI) and its pointer events (UnityEngine.EventSystems):
-// holders of what the screen would show; the host calls the pointer handlers.
+// Stand-ins for Unity's UI (UnityEngine.UI), its pointer events (UnityEngine.EventSystems) and the
+// buttons' click lists (UnityEngine.Events): holders of what the screen would show; the host calls
+// the pointer handlers and runs a tapped button's list.
+using System.Collections.Generic;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -28,11 +31,28 @@ namespace UnityEngine.UI
 		public float value { get { return valor; } set { valor = Mathf.Clamp(value, minValue, maxValue); } }
 	}
 
-	public class Button : Behaviour { }
+	public class Button : Behaviour
+	{
+		public UnityEvent onClick { get; } = new UnityEvent();
+	}
 
 	public class Shadow : Behaviour
 	{
 		public Color effectColor = new Color(0, 0, 0, 0.5f);
+	}
+}
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+
+	// The editor's OnClick list: the calls a tap runs, in order.
+	public class UnityEvent
+	{
+		readonly List<UnityAction> llamadas = new List<UnityAction>();
+
+		public void AddListener(UnityAction call) { llamadas.Add(call); }
+		public void Invoke() { foreach (UnityAction llamada in llamadas) llamada(); }
 	}
 }
 

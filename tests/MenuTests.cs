@@ -17,13 +17,14 @@ public class MenuTests
 	static string Escena() { return SceneManager.GetActiveScene().name; }
 	static Vector3 Camara() { return Host.Buscar("camara").transform.position; }
 
-	// The menu opened on a save the test changed first.
-	static Partida Menu(Action<SaveLoads> cambio)
+	// A menu scene opened on a save the test changed first.
+	static Partida Menu(Action<SaveLoads> cambio, string escena = "menu")
 	{
-		Partida p = new Partida("menu");
+		Partida p = new Partida(escena);
+		Guardado().Cargar();
 		cambio(Guardado());
 		Guardado().Guardar();
-		Host.Start("menu");
+		Host.Start(escena);
 		p.Hacer("wait 1");
 		return p;
 	}
@@ -40,7 +41,7 @@ public class MenuTests
 		Assert.Equal(0, Host.Errors);
 
 		p = new Partida("intro");
-		p.Hacer("wait 1", "click botonSaltar SaltarIntro", "wait 2");
+		p.Hacer("wait 1", "click botonSaltar", "wait 2");
 		Assert.Equal("menu", Escena());
 		Assert.Equal(0, Host.Errors);
 	}
@@ -56,7 +57,7 @@ public class MenuTests
 		Assert.False(Partida.De<Image>("fondoNegro").enabled);
 
 		Host.Start("pantalla1");
-		p.Hacer("wait 1", "click botonSalir PulsaSalir", "click botonSiSalir aceptarSalir", "wait 3");
+		p.Hacer("wait 1", "click botonPausa", "click botonSalir", "click botonSiSalir", "wait 3");
 		Assert.Equal("menu", Escena());
 		Assert.Equal(1500, Camara().y);
 		Assert.Equal(0, Host.Errors);
@@ -66,12 +67,12 @@ public class MenuTests
 	public void J3_PlayGoesToTheTutorialUntilItIsDone()
 	{
 		Partida p = new Partida("menu");
-		p.Hacer("wait 1", "click botonJugar PulsaJugarMenu", "wait 1");
+		p.Hacer("wait 1", "click botonJugar", "wait 1");
 		Assert.Equal("tutorial", Escena());
 		Assert.Equal(0, Host.Errors);
 
 		p = Menu(g => g.tutorial = true);
-		p.Hacer("click botonJugar PulsaJugarMenu", "wait 1");
+		p.Hacer("click botonJugar", "wait 1");
 		Assert.Equal(new Vector3(0, 1500, -10), Camara());
 		Assert.Equal(0, Host.Errors);
 	}
@@ -83,10 +84,10 @@ public class MenuTests
 		Assert.True(Partida.De<Image>("0estrella0").enabled);
 		Assert.False(Partida.De<Image>("0estrella1").enabled);
 		Assert.True(Activo("0nuevo"));
-		p.Hacer("click 0nivel PulsaSeleccionNivel", "wait 1");
+		p.Hacer("click 0nivel", "wait 1");
 		Assert.Equal(1500, Host.Buscar("dificultades").transform.position.y);
 		Assert.Equal("1.2", Texto("textoDificultad1"));
-		p.Hacer("click dificultad1 PulsaDificultad", "wait 2");
+		p.Hacer("click dificultad1", "wait 2");
 		Assert.True(Partida.De<Canvas>("CanvasLoading").enabled);
 		Assert.NotEqual("", Texto("textoConsejo"));
 		p.Hacer("wait 3");
@@ -96,20 +97,20 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void J4_TheCanvasMenusLoadTheirLevels()
+	public void J4_TheSideMenusLoadTheirLevels()
 	{
-		Partida p = new Partida("menu");
-		p.Hacer("wait 1", "click botonJugar2 PulsaJugarMenu", "click 0mundo PulsaSeleccionNivel", "wait 0.1");
-		Assert.Equal(0, Partida.De<botonesMenu>("dificultad0").mundo);
-		p.Hacer("click dificultad1b PulsaDificultad", "wait 3");
+		Partida p = Menu(g => g.level[1] = 0, "menu2");
+		p.Hacer("click botonJugar", "click 1mundo", "wait 0.1");
+		Assert.Equal("2.2", Texto("textoDificultad1"));
+		p.Hacer("click dificultad1", "wait 5");
+		Assert.True(Partida.De<AudioSource>("sonidoNoBoton").isPlaying);
 		Assert.False(Partida.De<Canvas>("CanvasLoading2").enabled);
-		p.Hacer("click dificultad0b PulsaDificultad", "wait 3");
-		Assert.Equal("pantalla1", Escena());
+		p.Hacer("click dificultad0", "wait 5");
+		Assert.Equal("pantalla2", Escena());
 
-		p = new Partida("menu");
-		p.Hacer("wait 1", "click botonJugarOpc PulsaTienda2Menu", "click botonJugarOpc PulsaJugarMenu");
-		Assert.Equal("0", Texto("textoLevelOpc"));
-		p.Hacer("click 1 PulsaSeleccionNivel", "wait 0.1");
+		p = Menu(g => g.level[0] = 2, "menuOpc");
+		Assert.Equal("2", Texto("textoLevel"));
+		p.Hacer("click botonJugar", "click 1", "wait 0.1");
 		Assert.Equal("pantalla1", Escena());
 		Assert.Equal(0, Host.Errors);
 	}
@@ -118,20 +119,27 @@ public class MenuTests
 	public void J5_PanelsOpenAndCloseByTheirButtons()
 	{
 		Partida p = new Partida("menu");
-		p.Hacer("wait 1", "click botonTienda PulsaTiendaMenu", "wait 0.5");
+		p.Hacer("wait 1", "click botonTienda", "wait 0.5");
 		Assert.Equal(-2600, Camara().x);
-		p.Hacer("click atrasTienda PulsaBackTienda", "wait 0.5", "click botonOpciones PulsaOpcionesMenu", "wait 0.5");
+		p.Hacer("click atrasTienda", "wait 0.5", "click botonOpciones", "wait 0.5");
 		Assert.Equal(2600, Camara().x);
-		p.Hacer("click botonCreditos PulsaCreditos", "wait 0.5");
+		p.Hacer("click botonCreditos", "wait 0.5");
 		Assert.Equal(5200, Camara().x);
-		p.Hacer("click atrasCreditos PulsaBackCreditos", "wait 0.5", "click atrasOpciones PulsaBackOpciones", "wait 0.5");
+		p.Hacer("click atrasCreditos", "wait 0.5", "click atrasOpciones", "wait 0.5");
 		Assert.Equal(0, Camara().x);
 
-		p.Hacer("click botonJugar2 PulsaOpcionesMenu", "click botonJugar2 PulsaCreditos");
+		Host.Start("menu2");
+		p.Hacer("wait 1", "click botonOpciones", "click botonCreditos");
 		Assert.True(Partida.De<Canvas>("CanvasCreditos2").enabled);
-		Assert.False(Partida.De<Canvas>("CanvasMenu2").enabled);
-		p.Hacer("click botonJugar2 PulsaBackCreditos", "click botonJugar2 PulsaBackOpciones");
-		Assert.True(Partida.De<Canvas>("CanvasMenu2").enabled && !Partida.De<Canvas>("CanvasOpciones2").enabled);
+		Assert.False(Partida.De<Canvas>("CanvasMenu2").enabled || Partida.De<Canvas>("CanvasOpciones2").enabled);
+		p.Hacer("click atrasCreditos", "click atrasOpciones", "click botonJugar");
+		Assert.True(Partida.De<Canvas>("CanvasNiveles2").enabled && !Partida.De<Canvas>("CanvasOpciones2").enabled);
+		p.Hacer("click atrasNiveles");
+		Assert.True(Partida.De<Canvas>("CanvasMenu2").enabled && !Partida.De<Canvas>("CanvasNiveles2").enabled);
+
+		Host.Start("menuOpc");
+		p.Hacer("click botonJugar", "click atrasNiveles");
+		Assert.True(Partida.De<Canvas>("CanvasMenuOpc").enabled && !Partida.De<Canvas>("CanvasNivelesOpc").enabled);
 		Assert.Equal(0, Host.Errors);
 	}
 
@@ -139,17 +147,17 @@ public class MenuTests
 	public void J6_MusicAndSoundTogglesAreSaved_AndSoundOffIsSilent()
 	{
 		Partida p = new Partida("menu");
-		p.Hacer("wait 1", "click botonMusica PulsaMusicaMenu", "click botonSonido PulsaSonidoMenu");
+		p.Hacer("wait 1", "click botonMusica", "click botonSonido");
 		Assert.False(Partida.De<AudioSource>("MusicaMenu").isPlaying);
 		Assert.True(Partida.De<Image>("tachaMusica").enabled && Partida.De<Image>("tachaSonido").enabled);
 		Partida.De<AudioSource>("sonidoBoton").isPlaying = false;
-		p.Hacer("click atrasOpciones PulsaBackOpciones");
+		p.Hacer("click atrasOpciones");
 		Assert.False(Partida.De<AudioSource>("sonidoBoton").isPlaying);
 		Host.Start("menu");
 		Assert.False(Guardado().musica || Guardado().sonido);
 
 		Host.Start("pantalla1");
-		p.Hacer("wait 1", "click botonMusica PulsaMusica");
+		p.Hacer("wait 1", "click botonPausa", "click botonMusica");
 		Assert.True(Partida.De<AudioSource>("Main Camera").isPlaying && Partida.De<SaveLoads>("Generador").musica);
 		Partida.De<bancoSonidos>("BancoSonidos").PlaySonidoMon();
 		Assert.False(Partida.De<AudioSource>("ReproductorMoneda").isPlaying);
@@ -160,12 +168,12 @@ public class MenuTests
 	public void J7_DeleteDataAsksThenWipesToANewGame()
 	{
 		Partida p = Menu(g => g.dinero = 40);
-		p.Hacer("click botonBorrar PulsaBorrarDatos");
+		p.Hacer("click botonBorrar");
 		Assert.True(Activo("cartelBorrar"));
-		p.Hacer("click botonBorrarNo PulsaBorrarNo");
+		p.Hacer("click botonBorrarNo");
 		Assert.False(Activo("cartelBorrar"));
 		Assert.Equal("40", Texto("OroActual1"));
-		p.Hacer("click botonBorrar PulsaBorrarDatos", "click botonBorrarSi PulsaBorrarSi", "wait 1");
+		p.Hacer("click botonBorrar", "click botonBorrarSi", "wait 1");
 		Assert.Equal("0", Texto("OroActual1"));
 		Assert.Equal(0, Guardado().dinero);
 		Assert.Equal(0, Host.Errors);
@@ -175,11 +183,11 @@ public class MenuTests
 	public void J8_GoldPacksPayOnlyWhenTheStorePays()
 	{
 		Partida p = new Partida("menu");
-		p.Hacer("wait 1", "click boton50Oro Pulsa50Oro", "click botonOferta PulsaCompra1", "click botonOferta2 PulsaCompra2");
+		p.Hacer("wait 1", "click boton50Oro", "click botonOferta", "click botonOferta2");
 		Assert.Equal("0", Texto("OroActual1"));
 		Assert.Equal("0.99 $", Texto("precio50"));
 		UnityPurchasing.Paga = true;
-		p.Hacer("click boton200Oro Pulsa200Oro");
+		p.Hacer("click boton200Oro");
 		Assert.Equal("200", Texto("OroActual1"));
 		Host.Start("menu");
 		Assert.Equal(200, Guardado().dinero);
@@ -192,7 +200,7 @@ public class MenuTests
 		Partida p = Menu(g => g.exp = 2000);
 		Assert.Equal("50", Texto("oroVideo"));
 		Assert.False(Activo("tapaderaReward"));
-		p.Hacer("click GooglePlay2 mostrarInfoRecompensa", "click GooglePlay2 mostrarRecompensa", "wait 0.1");
+		p.Hacer("click botonVideo", "click botonVerVideo", "wait 0.1");
 		Assert.Equal("50", Texto("OroActual1"));
 		Assert.True(Activo("tapaderaReward"));
 		Assert.Equal("30", Texto("textoTiempo"));
@@ -209,7 +217,7 @@ public class MenuTests
 		p.Hacer("wait 1");
 		Assert.Equal(1, Partida.De<Image>("botonPerfil").color.a);
 		Assert.Equal("1.79 $", Texto("precio100"));
-		Assert.Contains("ACHIEVEMENT_ID_GOD", p.Salida("click botonPerfil PulsaPerfilMenu"));
+		Assert.Contains("ACHIEVEMENT_ID_GOD", p.Salida("click botonPerfil"));
 
 		Host.Start("pantalla1");
 		p.Hacer("wait 1");
@@ -243,15 +251,15 @@ public class MenuTests
 			p.Hacer("wait 0.1");
 			Assert.Equal(Clave(idioma, "SmartLocalization.introOmitir"), Texto("textoSaltar"));
 			Host.Start("menu");
-			p.Hacer("wait 1", "click 0nivel PulsaSeleccionNivel", "wait 0.1", "click dificultad0 PulsaDificultad", "wait 2");
+			p.Hacer("wait 1", "click 0nivel", "wait 0.1", "click dificultad0", "wait 2");
 			Assert.Equal(Clave(idioma, "SmartLocalization.Play"), Texto("textoJugar"));
 			Assert.Equal(Clave(idioma, "SmartLocalization.Shop"), Texto("tituloTienda"));
 			Assert.Contains(Texto("textoConsejo"), Enumerable.Range(0, 7).Select(i => Clave(idioma, "SmartLocalization.consejo" + i)));
 
 			Host.Start("pantalla1");
-			UnityEngine.Object.Instantiate(Partida.De<crearenemigos>("Generador").prefabBossGob, Vector3.zero, Quaternion.identity);
-			p.Hacer("wait 0.1", "click pestanaPerfil PulsaPerfil");
-			Assert.Equal(Clave(idioma, "SmartLocalization.boss1"), Texto("nombreBoss"));
+			UnityEngine.Object.Instantiate(Partida.De<crearenemigos>("Generador").prefabBossGato, Vector3.zero, Quaternion.identity);
+			p.Hacer("wait 0.1", "click botonPausa", "click pestanaPerfil");
+			Assert.StartsWith("Nyan", Texto("nombreBoss"));
 			Assert.Equal(Clave(idioma, "SmartLocalization.Profile"), Texto("tituloPerfil"));
 			Assert.Equal(0, Host.Errors);
 		}
@@ -262,7 +270,7 @@ public class MenuTests
 	public void J12_LinksOpenTheirAddresses()
 	{
 		Partida p = new Partida("menu");
-		string salida = p.Salida("click botonTwitter PulsaTwitterMenu", "click botonFacebook PulsaFaceMenu", "click botonWeb PulsaWebMenu", "click botonValorar PulsaRateMenu");
+		string salida = p.Salida("click botonTwitter", "click botonFacebook", "click botonWeb", "click botonValorar");
 		Assert.Contains("OpenURL https://twitter.com/", salida);
 		Assert.Contains("OpenURL https://es-es.facebook.com/", salida);
 		Assert.Contains("OpenURL https://studio.example/", salida);
@@ -274,7 +282,7 @@ public class MenuTests
 	public void J13_ArmourOfEachDifficulty_AndTheProfile()
 	{
 		Partida p = Menu(g => { g.level[0] = 1; g.armadura[0] = 0; });
-		p.Hacer("click 0nivel PulsaSeleccionNivel", "wait 0.1");
+		p.Hacer("click 0nivel", "wait 0.1");
 		Assert.Equal(0.5f, Partida.De<Image>("armadura0").color.a);
 		Assert.Equal(new Color(1, 1, 0, 1).ToString(), Partida.De<Image>("armadura1").color.ToString());
 		Assert.True(Activo("brillo1") && Activo("nuevoArmadura1") && Activo("tapadera2"));
@@ -286,7 +294,7 @@ public class MenuTests
 		p.Hacer("wait 0.1");
 		Assert.Equal("2", Texto("textoNivel"));
 		Assert.NotNull(Host.Buscar("subidaNivel(Clone)"));
-		p.Hacer("click pestanaPerfil PulsaPerfil", "wait 0.1");
+		p.Hacer("click botonPausa", "click pestanaPerfil", "wait 0.1");
 		Assert.Equal("1200/4000", Texto("textoExp"));
 		Assert.Equal("7%", Texto("textoArmadura"));
 		Assert.Equal(0, Host.Errors);
@@ -296,10 +304,10 @@ public class MenuTests
 	public void ALockedWorldOrDifficultyIsRefused()
 	{
 		Partida p = new Partida("menu");
-		p.Hacer("wait 1", "click 1nivel PulsaSeleccionNivel", "wait 1");
+		p.Hacer("wait 1", "click 1nivel", "wait 1");
 		Assert.True(Partida.De<AudioSource>("sonidoNoBoton").isPlaying);
 		Assert.Equal(1095, Host.Buscar("dificultades").transform.position.y);
-		p.Hacer("click 0nivel PulsaSeleccionNivel", "click dificultad1 PulsaDificultad", "wait 5");
+		p.Hacer("click 0nivel", "click dificultad1", "wait 5");
 		Assert.Equal("menu", Escena());
 		Assert.Equal(0, Host.Errors);
 	}
@@ -308,7 +316,7 @@ public class MenuTests
 	public void TheWipeKeepsTheNoAdsFlag()
 	{
 		Partida p = Menu(g => { g.level[9] = 1; g.dinero = 40; });
-		p.Hacer("click botonBorrar PulsaBorrarDatos", "click botonBorrarSi PulsaBorrarSi", "wait 1");
+		p.Hacer("click botonBorrar", "click botonBorrarSi", "wait 1");
 		Assert.Equal(1, Guardado().level[9]);
 		Assert.Equal(0, Guardado().dinero);
 		Assert.Equal(0, Host.Errors);

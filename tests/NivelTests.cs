@@ -33,7 +33,7 @@ public class NivelTests
 	// Skill s (0..4) equipped on the first HUD button through the book.
 	static void Equipar(Partida p, int s)
 	{
-		p.Hacer("click botonLibro PulsaLibro", "click " + s + "skill CambiarSkill " + s, "click comprar PulsaEquipar", "click botonContinuar PulsaContinuar");
+		p.Hacer("click botonLibro", "click " + s + "skill", "click equipar", "click botonContinuar");
 	}
 
 	static void Pulsar(Partida p) { p.Hacer("touch botonSkill0 0 0", "release botonSkill0", "wait 0.02"); }
@@ -91,14 +91,14 @@ public class NivelTests
 	{
 		Partida p = Nivel();
 		enemyVida goblin = GoblinDelante(p);
-		p.Hacer("click guerrero PulsaAtaque", "wait 0.1");
+		p.Hacer("click botonAtaque", "wait 0.1");
 		Assert.Equal(2, goblin.BarraVida);
 		Assert.NotNull(Host.Buscar("espadazo(Clone)"));
 		p.Hacer("wait 0.22");
 		Delante(goblin);
-		p.Hacer("click guerrero PulsaAtaque", "wait 0.32");
+		p.Hacer("click botonAtaque", "wait 0.32");
 		goblin.transform.parent.position = Posicion("guerrero") + new Vector3(0, -0.5f, 0);
-		p.Hacer("click guerrero PulsaAtaque");
+		p.Hacer("click botonAtaque");
 		float antes = Posicion("guerrero").y;
 		p.Hacer("wait 0.4");
 		Assert.Equal(3, Heroe().numeroCombo);
@@ -181,43 +181,47 @@ public class NivelTests
 	{
 		Partida p = Nivel(g => { g.dinero = 100; g.tutorial = true; });
 		Guardado().exp = 5;
-		p.Hacer("click botonPausa PulsaOpciones", "keys 1 0", "wait 1");
+		p.Hacer("wait 1", "click botonPausa", "keys 1 0", "wait 1");
+		Assert.StartsWith("Nothing to tap", p.Hacer("click botonAtaque"));
+		Assert.False(Heroe().atacando);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(0f, Posicion("guerrero").x);
 		Assert.False(Partida.De<Image>("PadBack").enabled);
 		Assert.True(Partida.De<Canvas>("Opciones").enabled);
 		Assert.Contains("<exp>5</exp>", File.ReadAllText(Path.Combine(p.carpeta, "datosGuardados.xml")));
-		p.Hacer("keys 0 0", "click pestanaTienda PulsaTienda");
+		p.Hacer("keys 0 0", "click pestanaTienda");
 		Assert.True(Partida.De<Canvas>("Tienda").enabled && !Partida.De<Canvas>("Opciones").enabled);
-		p.Hacer("click pestanaPerfil PulsaPerfil", "wait 0.1");
+		p.Hacer("click pestanaPerfil", "wait 0.1");
 		Assert.True(Partida.De<Canvas>("HUDPerfil").enabled);
 		Assert.Equal("100", Texto("textoVidaMax"));
 
-		p.Hacer("click pestanaSkills PulsaSkills");
+		p.Hacer("click pestanaSkills");
 		Assert.Equal(0, Partida.De<botonSkills>("comprar").skill);
 		Assert.Equal("5", Texto("precioSkill"));
 		Assert.EndsWith("0/3", Texto("nivelSkill"));
 		Assert.True(Host.Buscar("tapadera").activeInHierarchy);
-		p.Hacer("click comprar PulsaComprar", "click comprar PulsaEquipar");
+		p.Hacer("click comprar", "click equipar");
 		Assert.Equal(1, Guardado().estadoSkills[0]);
 		Assert.Equal(95, Partida.De<dinero>("textoDinero").dineroActual);
 		Assert.Equal(0, Partida.De<botonRodela>("botonSkill0").skill);
 		Assert.True(Partida.De<Image>("iconoSkill0").enabled);
-		p.Hacer("click botonContinuar PulsaContinuar");
+		p.Hacer("click botonContinuar");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Partida.De<Canvas>("MenuPausa").enabled);
 
-		p.Hacer("click botonReiniciar PulsaReiniciar", "wait 0.1");
+		p.Hacer("click botonPausa");
+		Assert.True(Partida.De<Canvas>("MenuPausa").enabled);
+		p.Hacer("click botonReiniciar", "wait 0.1");
 		Assert.True(Host.Buscar("reiniciarCartel").activeInHierarchy);
 		GameObject viejo = Host.Buscar("guerrero");
-		p.Hacer("click botonSiReiniciar aceptarReiniciar", "wait 1");
+		p.Hacer("click botonSiReiniciar", "wait 1");
 		Assert.Equal("pantalla1", SceneManager.GetActiveScene().name);
 		Assert.NotSame(viejo, Host.Buscar("guerrero"));
 		Assert.Equal(1, Guardado().estadoSkills[0]);
 
-		p.Hacer("wait 1", "click botonPausa PulsaOpciones", "click botonSalir PulsaSalir", "wait 0.1");
+		p.Hacer("wait 1", "click botonPausa", "click botonSalir", "wait 0.1");
 		Assert.True(Host.Buscar("salirCartel").activeInHierarchy);
-		p.Hacer("click botonSiSalir aceptarSalir", "wait 2");
+		p.Hacer("click botonSiSalir", "wait 2");
 		Assert.Equal("menu", SceneManager.GetActiveScene().name);
 		Assert.Equal(0, Partida.De<SaveLoads>("HUDMenu").levelJugado[0]);
 		Assert.Equal(0, Host.Errors);
@@ -229,7 +233,8 @@ public class NivelTests
 		Partida p = Nivel();
 		p.Hacer("wait 3.5", "keys 1 0", "wait 3", "keys 0 0");
 		Assert.Contains(Partida.Todos("aviso"), a => a.GetComponent<Image>().enabled);
-		p.Hacer("click corazones danioMio 10", "wait 0.5");
+		Vida().danioMio(10);
+		p.Hacer("wait 0.5");
 		Assert.Equal("-10", Texto("DanioTexto(Clone)"));
 		p.Hacer("wait 2");
 		Assert.Null(Host.Buscar("DanioTexto(Clone)"));
@@ -239,7 +244,11 @@ public class NivelTests
 		Assert.True(Partida.De<Image>("orbeLleno3").enabled && !Partida.De<Image>("orbeLleno4").enabled);
 		Assert.Equal(0.3f, Partida.De<Image>("10orbe").color.a);
 
-		p.Hacer("click tituloNivel cambiarLevel", "click HUDreliquias aparecer", "wait 1");
+		nombreLevel titulo = Partida.De<nombreLevel>("tituloNivel");
+		titulo.StartCoroutine(titulo.cambiarLevel());
+		HUDreliquias reliquias = Partida.De<HUDreliquias>("HUDreliquias");
+		reliquias.StartCoroutine(reliquias.aparecer());
+		p.Hacer("wait 1");
 		Assert.True(Partida.De<Text>("tituloNivel").enabled);
 		Assert.True(Partida.De<Canvas>("HUDreliquias").enabled && Partida.De<Text>("textoReliquia1").enabled);
 		p.Hacer("wait 4");
@@ -256,14 +265,15 @@ public class NivelTests
 	public void J27_PotionHealsToTheTop_LifeSkillRaisesTheMaximum()
 	{
 		Partida p = Nivel(g => g.dinero = 100);
-		p.Hacer("click corazones danioMio 30", "click corazones pocionVida 20");
+		Vida().danioMio(30);
+		Vida().pocionVida(20);
 		Assert.Equal(90, Vida().BarraVida);
 		Assert.Equal("+20", Partida.Todos("DanioTexto(Clone)").Last().GetComponent<Text>().text);
-		p.Hacer("click corazones pocionVida 50");
+		Vida().pocionVida(50);
 		Assert.Equal(100, Vida().BarraVida);
 		Assert.Equal("100/100", Texto("textoVida"));
 
-		p.Hacer("click botonLibro PulsaLibro", "click 10skill CambiarSkill 10", "click comprar PulsaComprar");
+		p.Hacer("click botonLibro", "click 10skill", "click comprar");
 		Assert.Equal(120, Vida().maxVidas);
 		Assert.Equal(120, Vida().BarraVida);
 		Assert.Equal(70, Partida.De<dinero>("textoDinero").dineroActual);
@@ -278,9 +288,11 @@ public class NivelTests
 	public void ArmourLowersTheDamageTaken()
 	{
 		// Pieces 0 and 1 (tiers 0 and 1) resist (1 + 2) * 5 = 15%: 20 - (20 * 15 / 100 + 1) = 16.
-		Nivel(g => g.armadura = new[] { 0, 1, -1, -1 }).Hacer("click corazones danioMio 20");
+		Nivel(g => g.armadura = new[] { 0, 1, -1, -1 });
+		Vida().danioMio(20);
 		Assert.Equal(84, Vida().BarraVida);
-		Nivel().Hacer("click corazones danioMio 20");
+		Nivel();
+		Vida().danioMio(20);
 		Assert.Equal(80, Vida().BarraVida);
 		Assert.Equal(0, Host.Errors);
 	}
@@ -289,9 +301,9 @@ public class NivelTests
 	public void TheComboCarriesOnOnlyInsideItsWindow()
 	{
 		Partida p = Nivel();
-		p.Hacer("click guerrero PulsaAtaque", "wait 0.1", "click guerrero PulsaAtaque", "wait 0.22", "click guerrero PulsaAtaque");
+		p.Hacer("click botonAtaque", "wait 0.1", "click botonAtaque", "wait 0.22", "click botonAtaque");
 		Assert.Equal(2, Heroe().numeroCombo);
-		p.Hacer("wait 0.6", "click guerrero PulsaAtaque");
+		p.Hacer("wait 0.6", "click botonAtaque");
 		Assert.Equal(1, Heroe().numeroCombo);
 		Assert.Equal(0, Host.Errors);
 	}
@@ -323,12 +335,12 @@ public class NivelTests
 	public void TheBookRefusesABuyShortOfGoldOrPastTheTop()
 	{
 		Partida p = Nivel(g => g.dinero = 4);
-		p.Hacer("click botonLibro PulsaLibro", "click comprar PulsaComprar");
+		p.Hacer("click botonLibro", "click comprar");
 		Assert.Equal(0, Guardado().estadoSkills[0]);
 		Assert.Equal(4, Partida.De<dinero>("textoDinero").dineroActual);
 
 		p = Nivel(g => { g.dinero = 1000; g.estadoSkills[0] = 3; });
-		p.Hacer("click botonLibro PulsaLibro", "click comprar PulsaComprar");
+		p.Hacer("click botonLibro", "click comprar");
 		Assert.Equal(3, Guardado().estadoSkills[0]);
 		Assert.Equal(1000, Partida.De<dinero>("textoDinero").dineroActual);
 		Assert.Equal(0, Host.Errors);
@@ -340,12 +352,12 @@ public class NivelTests
 		Partida p = Nivel(g => g.estadoSkills[0] = 3);
 		Equipar(p, 0);
 		Pulsar(p);
-		p.Hacer("wait 0.2", "click botonPausa PulsaOpciones");
+		p.Hacer("wait 0.2", "click botonPausa");
 		Vector3 parado = Posicion("guerrero");
 		p.Hacer("wait 2");
 		Assert.Equal(parado, Posicion("guerrero"));
 		Assert.True(Heroe().rodando);
-		p.Hacer("click botonContinuar PulsaContinuar", "wait 0.5");
+		p.Hacer("click botonContinuar", "wait 0.5");
 		Assert.False(Heroe().rodando);
 		Assert.Equal(0, Host.Errors);
 	}

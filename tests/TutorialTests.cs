@@ -13,8 +13,8 @@ public class TutorialTests
 	// it picks up the five coins.
 	static readonly string[] MatarDummy = {
 		"keys 1 0", "wait 0.2", "keys 0 0", "wait 0.1",
-		"click guerrero PulsaAtaque", "wait 1.5",
-		"click guerrero PulsaAtaque", "wait 0.4", "click guerrero PulsaAtaque", "wait 0.5", "click guerrero PulsaAtaque", "wait 3.5",
+		"click botonAtaque", "wait 1.5",
+		"click botonAtaque", "wait 0.4", "click botonAtaque", "wait 0.5", "click botonAtaque", "wait 3.5",
 		"keys -1 0", "wait 0.14", "keys 0 -1", "wait 0.36", "keys 1 0", "wait 0.7", "keys 0 1", "wait 0.7",
 		"keys -1 0", "wait 0.7", "keys 0 -1", "wait 0.36", "keys 0 0", "wait 3" };
 
@@ -28,11 +28,13 @@ public class TutorialTests
 		Assert.Equal(5, Partida.De<dinero>("textoDinero").dineroActual);
 		Assert.True(Activo("Tutlibro"));
 
-		p.Hacer("click botonLibro PulsaLibro", "wait 0.1", "click comprar PulsaComprar", "wait 0.1", "click comprar PulsaEquipar", "wait 0.1");
+		p.Hacer("click botonLibro", "wait 0.1", "click botonContinuar", "wait 0.1", "click botonLibro", "wait 0.1");
+		Assert.True(Partida.De<Canvas>("Libro").enabled);
+		p.Hacer("click comprar", "wait 0.1", "click equipar", "wait 0.1");
 		Assert.Equal(1, Partida.De<SaveLoads>("Generador").estadoSkills[0]);
 		Assert.Equal(0, Partida.De<botonRodela>("botonSkill0").skill);
 		Assert.True(Activo("TutArmaduras"));
-		p.Hacer("click pestanaPerfil PulsaPerfil", "wait 0.1", "click botonContinuar PulsaContinuar", "wait 0.1");
+		p.Hacer("click pestanaPerfil", "wait 0.1", "click botonContinuar", "wait 0.1");
 		Assert.True(Activo("TutRodela") && !Activo("fondoNegroMayor"));
 		Assert.False(Partida.De<Button>("botonPausa").enabled);
 
@@ -46,10 +48,10 @@ public class TutorialTests
 		Assert.True(Activo("carteVictoria"));
 		Assert.Equal("5", Partida.De<Text>("numOro1").text);
 
-		p.Hacer("click corazones guardarTutorial", "click botonSalirVictoria aceptarSalir", "wait 3");
+		p.Hacer("click botonSalirVictoria", "wait 3");
 		Assert.Equal("menu", SceneManager.GetActiveScene().name);
 		Assert.True(Partida.De<SaveLoads>("HUDMenu").tutorial);
-		p.Hacer("click botonJugar PulsaJugarMenu", "wait 3");
+		p.Hacer("click botonJugar", "wait 3");
 		Assert.Equal("menu", SceneManager.GetActiveScene().name);
 		Assert.Equal(1500, Host.Buscar("camara").transform.position.y, 1);
 		Assert.Equal(0, Host.Errors);
@@ -58,13 +60,13 @@ public class TutorialTests
 	[Fact]
 	public void J29_SpacePulsesTheLoadingText_AndLoadsItsSceneAfter3s()
 	{
-		Partida p = new Partida("tutorial");
+		Partida p = new Partida("cargador");
 		p.Hacer("key Space", "wait 0.5");
 		float alfa = Partida.De<Text>("textoCargando").color.a;
 		p.Hacer("wait 0.3");
 		Assert.NotEqual(alfa, Partida.De<Text>("textoCargando").color.a);
 		p.Hacer("wait 2");
-		Assert.Equal("tutorial", SceneManager.GetActiveScene().name);
+		Assert.Equal("cargador", SceneManager.GetActiveScene().name);
 		p.Hacer("wait 0.3");
 		Assert.Equal("menu", SceneManager.GetActiveScene().name);
 		Assert.Equal(0, Host.Errors);
@@ -74,10 +76,10 @@ public class TutorialTests
 	public void TutorialStepsWaitForTheEarlierOnes()
 	{
 		Partida p = new Partida("tutorial");
-		p.Hacer("wait 0.5", "click guerrero PulsaAtaque", "wait 0.5");
+		p.Hacer("wait 0.5", "click botonAtaque", "wait 0.5");
 		Assert.True(Activo("Tutmoverse") && !Activo("Tutespada") && !Activo("dummy"));
-		Assert.StartsWith("Button disabled", p.Hacer("click botonLibro PulsaLibro"));
-		Assert.StartsWith("Button disabled", p.Hacer("click botonPausa PulsaOpciones"));
+		Assert.StartsWith("Nothing to tap", p.Hacer("click botonLibro"));
+		Assert.StartsWith("Nothing to tap", p.Hacer("click botonPausa"));
 		p.Hacer("touch botonSkill0 0 0", "release botonSkill0", "wait 0.5");
 		Assert.False(Partida.De<movimiento>("guerrero").rodando || Partida.De<puerta>("Porton").abierta);
 		Assert.False(Partida.De<Canvas>("Libro").enabled);
