@@ -194,7 +194,7 @@ public static class PrefabsEnemigos
 		k.prefabDineroG = PrefabsNivel.moneda;
 		k.prefabDinero = monedaPeq;
 		k.prefabPocion = pocion;
-		k.prefabArmadura = Blanco("armadura");
+		k.prefabArmadura = Cogible("armadura", 0, false, true);
 		return raiz;
 	}
 

@@ -18,8 +18,8 @@ public static partial class PrefabsNivel
 		chispas = Efecto("chispas");
 		stun = Blanco("stun");
 		invocacion = Efecto("invocacion");
-		pocion = Blanco("pocion");
-		orbe = Blanco("orbe");
+		pocion = Cogible("pocion", 20);
+		orbe = Cogible("orbe", 0, true);
 		monedaPeq = Moneda("monedaPeq");
 		moneda = Moneda("moneda");
 		explo = Efecto("ExploEnergia");
@@ -38,6 +38,20 @@ public static partial class PrefabsNivel
 	{
 		GameObject go = Prefab(nombre);
 		go.AddComponent<SpriteRenderer>().sprite = new Sprite();
+		return go;
+	}
+
+	// A drop the hero picks up (potion, mana orb, armour piece): a small trigger and what it gives.
+	public static GameObject Cogible(string nombre, int vida, bool mana = false, bool armadura = false)
+	{
+		GameObject go = Blanco(nombre);
+		CircleCollider2D c = go.AddComponent<CircleCollider2D>();
+		c.radius = 0.05f;
+		c.isTrigger = true;
+		cogible k = go.AddComponent<cogible>();
+		k.vida = vida;
+		k.mana = mana;
+		k.armadura = armadura;
 		return go;
 	}
 

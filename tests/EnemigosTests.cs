@@ -155,19 +155,25 @@ public class EnemigosTests
 	}
 
 	[Fact]
-	public void J23_TheChestPaysThenOpensTheDoor_WalkingThroughShowsTheVictoryPoster()
+	public void J23_TheChestPaysAndDropsThePiece_TakingItOpensTheDoor_WalkingThroughShowsTheVictoryPoster()
 	{
-		Partida p = NivelTests.Nivel(g => g.armadura[0] = 0);
+		Partida p = NivelTests.Nivel();
 		Generador().level = 10;
 		Poner(Generador().prefabBossGob, 0.8f);
 		p.Hacer("wait 1");
 		Host.Buscar("CanvasBoss").GetComponent<enemyVida>().danioEnemigo(1000);
 		p.Hacer("wait 2");
 		Assert.Equal(0, Monedas());
-		p.Hacer("wait 3");
+		// The chest opens under the hero at 3 s; he steps aside before the piece falls, then takes it.
+		p.Hacer("wait 1.1", "keys 1 0", "wait 0.3", "keys 0 0", "wait 2");
 		Assert.InRange(Monedas(), 23, 27);
+		p.Hacer("keys -1 0", "wait 0.3", "keys 0 0");
+		Assert.Null(Host.Buscar("armadura(Clone)"));
 		Assert.True(Partida.De<puerta>("Porton").abierta);
 		Assert.True(Partida.De<Image>("flechaPuerta").enabled);
+		SaveLoads leido = new GameObject("leido").AddComponent<SaveLoads>();
+		leido.Cargar();
+		Assert.Equal(0, leido.armadura[0]);
 		p.Hacer("keys 0 1", "wait 3", "keys 0 0", "wait 3");
 		Assert.True(Host.Buscar("carteVictoria").activeInHierarchy);
 		Assert.Equal("0", Partida.De<Text>("numEnemigos1").text);
@@ -229,9 +235,16 @@ public class EnemigosTests
 	{
 		Partida p = Boss(1);
 		Host.Buscar("CanvasBoss").GetComponent<enemyVida>().danioEnemigo(1000);
-		p.Hacer("wait 6");
+		// The hero steps off the opened chest before the piece falls on him.
+		p.Hacer("wait 3.1", "keys 1 0", "wait 0.3", "keys 0 0", "wait 3");
 		Assert.Single(Partida.Todos("armadura(Clone)"));
 		Assert.False(Partida.De<puerta>("Porton").abierta);
+
+		p = Boss(1, g => g.armadura[0] = 0);
+		Host.Buscar("CanvasBoss").GetComponent<enemyVida>().danioEnemigo(1000);
+		p.Hacer("wait 6");
+		Assert.Empty(Partida.Todos("armadura(Clone)"));
+		Assert.True(Partida.De<puerta>("Porton").abierta);
 		Assert.Equal(0, Host.Errors);
 	}
 

@@ -36,6 +36,12 @@ public class NivelTests
 		p.Hacer("click botonLibro PulsaLibro", "click " + s + "skill CambiarSkill " + s, "click comprar PulsaEquipar", "click botonContinuar PulsaContinuar");
 	}
 
+	// A drop put x to the right of the hero, for him to walk onto.
+	static void AlLado(GameObject prefab, float x)
+	{
+		UnityEngine.Object.Instantiate(prefab, Posicion("guerrero") + new Vector3(x, 0, 0), Quaternion.identity);
+	}
+
 	static void Pulsar(Partida p) { p.Hacer("touch botonSkill0 0 0", "release botonSkill0", "wait 0.02"); }
 
 	// The first goblin of wave 1, put just below the hero (who starts facing down).
@@ -229,17 +235,24 @@ public class NivelTests
 		Partida p = Nivel();
 		p.Hacer("wait 3.5", "keys 1 0", "wait 3", "keys 0 0");
 		Assert.Contains(Partida.Todos("aviso"), a => a.GetComponent<Image>().enabled);
-		p.Hacer("click corazones danioMio 10", "wait 0.5");
+		Vida().danioMio(10);
+		p.Hacer("wait 0.5");
 		Assert.Equal("-10", Texto("DanioTexto(Clone)"));
 		p.Hacer("wait 2");
 		Assert.Null(Host.Buscar("DanioTexto(Clone)"));
 
-		Partida.De<miMana>("HUDMana").BarraMana = 3;
-		p.Hacer("wait 0.1");
-		Assert.True(Partida.De<Image>("orbeLleno3").enabled && !Partida.De<Image>("orbeLleno4").enabled);
+		AlLado(PrefabsNivel.orbe, -0.2f);
+		p.Hacer("keys -1 0", "wait 0.3", "keys 0 0", "wait 0.1");
+		Assert.Equal(1, Partida.De<miMana>("HUDMana").BarraMana);
+		Assert.True(Partida.De<Image>("orbeLleno1").enabled && !Partida.De<Image>("orbeLleno2").enabled);
+		Assert.Null(Host.Buscar("orbe(Clone)"));
 		Assert.Equal(0.3f, Partida.De<Image>("10orbe").color.a);
 
-		p.Hacer("click tituloNivel cambiarLevel", "click HUDreliquias aparecer", "wait 1");
+		nombreLevel titulo = Partida.De<nombreLevel>("tituloNivel");
+		titulo.StartCoroutine(titulo.cambiarLevel());
+		HUDreliquias reliquias = Partida.De<HUDreliquias>("HUDreliquias");
+		reliquias.StartCoroutine(reliquias.aparecer());
+		p.Hacer("wait 1");
 		Assert.True(Partida.De<Text>("tituloNivel").enabled);
 		Assert.True(Partida.De<Canvas>("HUDreliquias").enabled && Partida.De<Text>("textoReliquia1").enabled);
 		p.Hacer("wait 4");
@@ -256,10 +269,13 @@ public class NivelTests
 	public void J27_PotionHealsToTheTop_LifeSkillRaisesTheMaximum()
 	{
 		Partida p = Nivel(g => g.dinero = 100);
-		p.Hacer("click corazones danioMio 30", "click corazones pocionVida 20");
+		Vida().danioMio(30);
+		AlLado(Partida.De<crearenemigos>("Generador").prefabBoteVida, 0.2f);
+		p.Hacer("keys 1 0", "wait 0.3", "keys 0 0");
 		Assert.Equal(90, Vida().BarraVida);
 		Assert.Equal("+20", Partida.Todos("DanioTexto(Clone)").Last().GetComponent<Text>().text);
-		p.Hacer("click corazones pocionVida 50");
+		AlLado(PrefabsNivel.pocion, 0.2f);
+		p.Hacer("keys 1 0", "wait 0.3", "keys 0 0");
 		Assert.Equal(100, Vida().BarraVida);
 		Assert.Equal("100/100", Texto("textoVida"));
 
