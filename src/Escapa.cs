@@ -53,9 +53,8 @@ public class Escapa : MonoBehaviour
             airbagOn = false;
         }
 
-        // puntoFin equals this object's own position here, so temp1 is zero and the airbag sits
-        // exactly on the enemy.
-        Vector2 temp1 = puntoFin - new Vector2(transform.position.x, transform.position.y);
+        // The airbag sits a tenth of a unit ahead in the flee direction.
+        Vector2 temp1 = puntoFin - puntoInicio;
         temp1.Normalize();
         airbag.transform.position = new Vector2(transform.position.x, transform.position.y) + temp1/10;
         velocidad = 60;

@@ -54,7 +54,7 @@ public class Invoca : MonoBehaviour
         this.gameObject.layer = 15;
         body.velocity = new Vector2(0f, 0f);
         // Four waves, 0.5 s apart, after a 1 s delay; invocando is cleared 0.5 s after the last
-        // wave starts, about 3 s in all.
+        // wave's minion is out and its crystal gone, about 4.3 s in all.
         yield return new WaitForSeconds(1.0f);
         StartCoroutine(crearEnemigos());
         yield return new WaitForSeconds(0.5f);
@@ -62,7 +62,7 @@ public class Invoca : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         StartCoroutine(crearEnemigos());
         yield return new WaitForSeconds(0.5f);
-        StartCoroutine(crearEnemigos());
+        yield return StartCoroutine(crearEnemigos());
         yield return new WaitForSeconds(0.5f);
         invocando = false;
         

@@ -117,7 +117,7 @@ public class Persigue : MonoBehaviour {
                 // Once released, the gnome flees for a while before it can latch on again.
                 CoEscapar = StartCoroutine(tiempoEsconderse());
             }
-            else if (scriptPj.muerto) { //CUANDO EL PJ MUERE
+            else if (scriptPj.muerto && atacando) { //CUANDO EL PJ MUERE
                 scriptPj.numeroGnomos--;
                 gameObject.GetComponent<Collider2D>().enabled = enabled;
                 transform.parent = null;
@@ -525,6 +525,7 @@ public class Persigue : MonoBehaviour {
         envainando = false;
         envistiendo = false;
         parado = false;
+        escape = false;
         // The stun icon sits 0.25 above the pivot at z -2.5 and is parented so it follows the
         // enemy.
         GameObject stunClone = Instantiate(prefabStun, new Vector3(transform.position.x, transform.position.y + 0.25f, -2.5f), transform.rotation);

@@ -253,6 +253,7 @@ public class PersigueBossGob : MonoBehaviour {
 			gnomeando = false;
 		} else {
 			atacando = false;
+			gnomeando = false;
 		}
 	}
 
@@ -309,6 +310,9 @@ public class PersigueBossGob : MonoBehaviour {
 			}
 
 		} else {
+			gameObject.tag = "enemigos";
+			gameObject.layer = 13;
+			gnomeando = false;
 			envistiendo = false;
 		}
 	}

@@ -220,6 +220,7 @@ public class PersigueMari : MonoBehaviour
                 // While flying off, puntoFin is the random point chosen in VolarLejos and the boss
                 // moves towards it.
                 velocidad = 80f;
+                puntoInicio = this.transform.position;
                 direccion = (puntoFin - puntoInicio).normalized * velocidad * Time.deltaTime;
                 body.velocity = direccion;
                 direccionNorm = (puntoFin - puntoInicio).normalized;
@@ -341,6 +342,7 @@ public class PersigueMari : MonoBehaviour
         else
         {
             atacando = false;
+            StartCoroutine(envainar());
         }
     }
     IEnumerator invocar()

@@ -203,10 +203,10 @@ public class PersiguePulpo : MonoBehaviour {
 
 
 
+		gameObject.layer = 17;
 		StartCoroutine(meneoArriba());
 
 
-		gameObject.layer = 17;
 		atacando = false;
 		envainando = false;
 	}

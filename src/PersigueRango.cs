@@ -299,6 +299,7 @@ public class PersigueRango : MonoBehaviour {
 		if(CoEnvainar != null){
 			StopCoroutine(CoEnvainar);
 		}
+		envainando = false;
 		
 		if(CoParar != null){
 			StopCoroutine(CoParar);
@@ -313,6 +314,8 @@ public class PersigueRango : MonoBehaviour {
 		if(CoEscapar != null){
 			StopCoroutine(CoEscapar);
 		}
+		envistiendo = false;
+		gnomeando = false;
 
 		if(name == "gusano(Clone)"){
 			yield return new WaitForSeconds(0.5f);
@@ -458,6 +461,7 @@ public class PersigueRango : MonoBehaviour {
 	IEnumerator tiempoEsconderse() {
 		if(gnomeando == false && !airb.detectadoPared){
 			gnomeando = true;
+			envainando = true;
 			yield return new WaitForSeconds(1f);
 			envainando = false;
 			puntoInicio = pj.transform.position;

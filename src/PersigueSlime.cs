@@ -96,13 +96,13 @@ public class PersigueSlime : MonoBehaviour {
             }else if(name == "SlimXS(Clone)"){
                 airbag.transform.position = new Vector2(transform.position.x, transform.position.y) + inverso / 10;
             }
-            // Children spawned by a split are pushed toward x = -1 or x = +1 until apareciendo
-            // clears these flags.
+            // Children spawned by a split are pushed one unit to the left or to the right of where
+            // they stand until apareciendo clears these flags.
             if(invocado1 || invocado2){
                 if(invocado1){
-                    puntoFin = new Vector2(- 1f, 0f);
+                    puntoFin = transform.position + new Vector3(- 1f, 0f);
                 }else{
-                    puntoFin = new Vector2( 1f, 0f);
+                    puntoFin = transform.position + new Vector3( 1f, 0f);
                 }
                 puntoInicio = transform.position;
                 direccionNorm = (puntoFin - puntoInicio).normalized;

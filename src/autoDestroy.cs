@@ -125,8 +125,8 @@ public class autoDestroy : MonoBehaviour
                 scriptGerrero.atacando = false;
                 scriptGerrero.fuerzaFin = (Vector2)transform.position;
 
-                // Each stay frame against the warrior can start another explota coroutine until
-                // the object is destroyed.
+                // The collider goes off, so the bomb hits and explodes only once.
+                GetComponent<Collider2D>().enabled = false;
                 StartCoroutine(explota());
             }
         }

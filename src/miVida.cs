@@ -85,8 +85,8 @@ public class miVida : MonoBehaviour {
 		clon.GetComponent<Text>().text = "-" + a.ToString();
 		vidaMuestra.GetComponent<Text>().text = BarraVida.ToString()  + "/" + maxVidas.ToString();
 
-		// Health can go below zero. Each hit at or below zero starts another salir coroutine.
-		if (BarraVida <= 0) {
+		// Health can go below zero. Only the hit that takes it to zero or below starts salir.
+		if (BarraVida <= 0 && BarraVida + a > 0) {
 		StartCoroutine(salir());
 		}
 	}

@@ -72,11 +72,12 @@ public class solleno : MonoBehaviour {
 	}
 
 	public void SaltarIntro(){
+		StopAllCoroutines();
 		StartCoroutine (SaltarIntro2());
 	}
 
 	/// <summary>
-	/// Skip runs alongside pasarEscena; whichever fade finishes first loads the menu.
+	/// Skip stops pasarEscena and fades to the menu.
 	/// </summary>
 	public IEnumerator SaltarIntro2(){
 		fondoNegro.enabled = true;

@@ -98,7 +98,7 @@ public class tutorial : MonoBehaviour {
 			fondoNegroMayor.SetActive(false);
 			TutRodela.SetActive(true);
 			} else
-			if (pj.rodando && !rodando && !menu.enabled) {
+			if (continua && pj.rodando && !rodando && !menu.enabled) {
 			rodando=true;
 			TutRodela.SetActive(false);
 			scriptGenerador.aparecerFlecha();

@@ -266,6 +266,99 @@ public class EnemigosTests
 		p.Hacer("wait 3");
 		Assert.Empty(Partida.Todos("SlimXS(Clone)"));
 		Assert.True(Monedas() >= 8);
+
+		// Split away from the middle of the arena, the two halves still part to the left and right.
+		p = NivelTests.Nivel(null, "pantalla3");
+		Generador().enabled = false;
+		GameObject grande = Object.Instantiate(Generador().prefabSlimG, new Vector3(1.5f, -1f, 0), Quaternion.identity);
+		p.Hacer("wait 1");
+		Golpear(grande, 100);
+		p.Hacer("wait 0.5");
+		GameObject[] mitades = Partida.Todos("SlimM(Clone)");
+		Assert.True(Mathf.Abs(mitades[0].transform.position.x - mitades[1].transform.position.x) > 0.3f);
+		Assert.Equal(0, Host.Errors);
+	}
+
+	[Fact]
+	public void AStunEndsTheFlight_TheDwarfsBombHitsOnceAtALowFrameRate()
+	{
+		Partida p = NivelTests.Nivel(null, "pantalla2");
+		Generador().enabled = false;
+		Persigue gato = Poner(Generador().prefabGato).GetComponent<Persigue>();
+		p.Hacer("wait 2");
+		// A hit sends the cat fleeing for 3 to 5 s; a 1 s stun in between ends the flight.
+		Golpear(gato.gameObject, 1);
+		p.Hacer("wait 0.5");
+		Assert.True(gato.escape);
+		gato.stuneado = true;
+		gato.stunear(1);
+		p.Hacer("wait 1.5");
+		Assert.False(gato.escape);
+
+		p = NivelTests.Nivel(null, "pantalla3");
+		Generador().enabled = false;
+		Poner(Generador().prefabEnano);
+		int explosiones = 0;
+		Host.pasoFrame = 0.1f;
+		try
+		{
+			for (int i = 0; i < 80; i++)
+			{
+				p.Hacer("wait 0.1");
+				explosiones = Mathf.Max(explosiones, Partida.Todos("explosion(Clone)").Length);
+			}
+		}
+		finally { Host.pasoFrame = 0.02f; }
+		Assert.Equal(1, explosiones);
+		Assert.Equal(0, Host.Errors);
+	}
+
+	[Fact]
+	public void EachBossComesBackFromItsPhases()
+	{
+		// The goblin boss, hit just before the strike that follows its slam, still attacks again.
+		Partida p = Boss(1);
+		PersigueBossGob gob = Partida.Todos("Bossgoblin(Clone)")[0].GetComponent<PersigueBossGob>();
+		for (int i = 0; i < 3000 && !(gob.gnomeando && gob.atacando && !gob.envistiendo); i++)
+		{
+			p.Hacer("wait 0.02");
+			Vida().BarraVida = 100;
+		}
+		p.Hacer("wait 0.9");
+		gob.recibiendo = true;
+		gob.recibir(1);
+		bool ataca = false;
+		for (int i = 0; i < 500 && !ataca; i++)
+		{
+			p.Hacer("wait 0.02");
+			Vida().BarraVida = 100;
+			ataca = gob.envistiendo || gob.apuntando;
+		}
+		Assert.True(ataca);
+
+		// The octopus comes up on the layer where it can be hit.
+		p = Boss(3);
+		GameObject pulpo = Partida.Todos("BossPulpo(Clone)")[0];
+		for (int i = 0; i < 120 && pulpo.tag != "enemigos"; i++)
+		{
+			p.Hacer("wait 0.25");
+			Vida().BarraVida = 100;
+			foreach (enemyVida gusano in Partida.Todos("gusano(Clone)").Select(go => go.GetComponentInChildren<enemyVida>()))
+				if (gusano != null && !gusano.muerto) gusano.danioEnemigo(100);
+		}
+		Assert.Equal(13, pulpo.layer);
+
+		// After three attacks the butterfly flies off; a new point to fly to stops it there.
+		p = Boss(4);
+		PersigueMari mari = Partida.Todos("BossMari(Clone)")[0].GetComponent<PersigueMari>();
+		mari.numeroAtaques = 3;
+		for (int i = 0; i < 500 && !mari.volando; i++) p.Hacer("wait 0.02");
+		Host.Buscar("guerrero").transform.position = mari.transform.position + new Vector3(0.3f, 0, 0);
+		p.Hacer("wait 0.15");
+		Vector3 punto = mari.transform.position - 0.5f * mari.transform.position.normalized;
+		mari.puntoFin = punto;
+		p.Hacer("wait 1.2");
+		Assert.True(Vector3.Distance(punto, mari.transform.position) < 0.1f);
 		Assert.Equal(0, Host.Errors);
 	}
 }

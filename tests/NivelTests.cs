@@ -173,6 +173,10 @@ public class NivelTests
 		Assert.Equal("2", Texto("numEnemigos"));
 		Assert.Equal("7", Texto("numOro"));
 		Assert.False(Host.Buscar("PadBack").activeInHierarchy);
+		// A hit on the fallen hero starts no second death: the death theme is not faded again.
+		Vida().danioMio(10);
+		p.Hacer("wait 0.1");
+		Assert.Equal(1f, Partida.De<AudioSource>("Main Camera").volume);
 
 		p = Nivel(g => g.level[9] = 1);
 		Vida().BarraVida = 10;

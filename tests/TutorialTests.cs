@@ -85,6 +85,20 @@ public class TutorialTests
 		Assert.False(Partida.De<Canvas>("Libro").enabled);
 		p.Hacer("keys 1 0", "wait 0.2", "keys 0 0", "wait 0.1");
 		Assert.True(Activo("Tutespada") && !Activo("Tutmoverse"));
+
+		// The roll bought and equipped, the book closed before the armour tab: a roll opens nothing
+		// yet, and after the armour tab its own hint is shown and a roll ends it.
+		p = new Partida("tutorial");
+		p.Hacer(MatarDummy);
+		p.Hacer("click botonLibro", "wait 0.1", "click comprar", "wait 0.1", "click equipar", "wait 0.1", "click botonContinuar", "wait 0.1");
+		p.Hacer("keys 0 1", "wait 0.1", "keys 0 0", "touch botonSkill0 0 0", "release botonSkill0", "wait 0.1");
+		Assert.True(Partida.De<movimiento>("guerrero").rodando);
+		Assert.False(Partida.De<puerta>("Porton").abierta);
+		p.Hacer("wait 4", "click botonLibro", "wait 0.1", "click pestanaPerfil", "wait 0.1", "click botonContinuar", "wait 0.1");
+		Assert.True(Activo("TutRodela"));
+		p.Hacer("touch botonSkill0 0 0", "release botonSkill0", "wait 0.1");
+		Assert.True(Partida.De<puerta>("Porton").abierta);
+		Assert.False(Activo("TutRodela"));
 		Assert.Equal(0, Host.Errors);
 	}
 }
