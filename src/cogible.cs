@@ -23,7 +23,7 @@ public class cogible : MonoBehaviour {
 				scriptGenerador.scriptMana.BarraMana++;
 			}
 			if (armadura) {
-				SaveLoads scriptSave = GameObject.Find ("Generador").GetComponent<SaveLoads> ();
+				SaveLoads scriptSave = scriptGenerador.GetComponent<SaveLoads> ();
 				scriptSave.armadura [SceneManager.GetActiveScene ().name [8] - 49] = scriptSave.dificultad;
 				scriptSave.Guardar ();
 				puerta scriptPuerta = (puerta)GameObject.Find ("Porton").GetComponent (typeof(puerta));
