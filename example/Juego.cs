@@ -21,7 +21,7 @@ public static class Juego
 		UnityPurchasing.Precios[comprasApp.producto200] = "2.99 $";
 		Advertisement.resultado = ShowResult.Finished;
 		Social.logros.Clear();
-		foreach (FieldInfo f in typeof(GalacticPlay).GetFields()) Social.logros[(string)f.GetValue(null)] = 0;
+		foreach (FieldInfo f in typeof(GPGSIds).GetFields()) Social.logros[(string)f.GetValue(null)] = 0;
 		foreach (int oro in new[] { 100, 1000, 5000 }) Social.logros["ACHIEVEMENT_ID_MONEY_" + oro] = 0;
 		Host.AddScene("intro", EscenaIntro.Construir);
 		Host.AddScene("menu", EscenaMenu.Construir);

@@ -8,14 +8,14 @@ public class contadorLogros : MonoBehaviour {
 	public int enemigosMuertos; //muertes en este nivel
 	SaveLoads guardado;
 	int[] muertesLogro = { 1, 100, 1000 }; //muertes totales de cada logro
-	string[] logrosMuertes = { GalacticPlay.achievement_beginning, GalacticPlay.achievement_learning_to_kill, GalacticPlay.achievement_massacre };
+	string[] logrosMuertes = { GPGSIds.achievement_beginning, GPGSIds.achievement_learning_to_kill, GPGSIds.achievement_massacre };
 	string[,] logrosBoss = { //mundo, dificultad
-		{ GalacticPlay.achievement_goliat_easy, GalacticPlay.achievement_goliat_medium, GalacticPlay.achievement_goliat_hard },
-		{ GalacticPlay.achievement_nyan_easy, GalacticPlay.achievement_nyan_medium, GalacticPlay.achievement_nyan_hard },
-		{ GalacticPlay.achievement_grilled_octopus_easy, GalacticPlay.achievement_grilled_octopus_medium, GalacticPlay.achievement_grilled_octopus_hard },
-		{ GalacticPlay.achievement_cutting_wings_easy, GalacticPlay.achievement_cutting_wings_medium, GalacticPlay.achievement_cutting_wings_hard }
+		{ GPGSIds.achievement_goliat_easy, GPGSIds.achievement_goliat_medium, GPGSIds.achievement_goliat_hard },
+		{ GPGSIds.achievement_nyan_easy, GPGSIds.achievement_nyan_medium, GPGSIds.achievement_nyan_hard },
+		{ GPGSIds.achievement_grilled_octopus_easy, GPGSIds.achievement_grilled_octopus_medium, GPGSIds.achievement_grilled_octopus_hard },
+		{ GPGSIds.achievement_cutting_wings_easy, GPGSIds.achievement_cutting_wings_medium, GPGSIds.achievement_cutting_wings_hard }
 	};
-	string[] logrosRango = { GalacticPlay.achievement_novice, GalacticPlay.achievement_expert, GalacticPlay.achievement_master, GalacticPlay.achievement_god };
+	string[] logrosRango = { GPGSIds.achievement_novice, GPGSIds.achievement_expert, GPGSIds.achievement_master, GPGSIds.achievement_god };
 
 	void Start () {
 		guardado = GetComponent<SaveLoads> ();

@@ -225,8 +225,8 @@ public class MenuTests
 		Partida.De<contadorLogros>("Generador").BossMatado(1, 2);
 		Partida.De<contadorLogros>("Generador").SubeEspada(4, 0);
 		Assert.Equal(100, Social.logros["ACHIEVEMENT_ID_MONEY_100"]);
-		Assert.Equal(100, Social.logros[GalacticPlay.achievement_nyan_hard]);
-		Assert.Equal(100, Social.logros[GalacticPlay.achievement_novice]);
+		Assert.Equal(100, Social.logros[GPGSIds.achievement_nyan_hard]);
+		Assert.Equal(100, Social.logros[GPGSIds.achievement_novice]);
 		Assert.Equal(0, Host.Errors);
 	}
 

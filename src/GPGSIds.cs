@@ -4,7 +4,7 @@ using UnityEngine;
 /// Ids passed to the online achievement service. Each value must match what that service expects,
 /// since a wrong string only fails at runtime.
 /// </summary>
-public static class GalacticPlay {
+public static class GPGSIds {
 
   /// <summary>
   /// As const values, these are copied into callers at compile time, so edits need those callers
