@@ -74,12 +74,10 @@ public class PersigueBossGato : MonoBehaviour {
 
         // Each barrier starts with its collider pushed one unit outward. invocacion() slides it in
         // to offset 0, and parar() puts it back to ±1.
-        GameObject temp = Instantiate(prefabCampo, new Vector3(-1.75f, -0.07f, -0.07f), transform.rotation);
-        campo1 = temp;
+        campo1 = Instantiate(prefabCampo, new Vector3(-1.75f, -0.07f, -0.07f), transform.rotation);
         campo1.GetComponent<BoxCollider2D>().offset = new Vector2(-1, 0);
 
-        GameObject temp2 = Instantiate(prefabCampo, new Vector3(1.75f, -0.07f, -0.07f), transform.rotation);
-        campo2 = temp2;
+        campo2 = Instantiate(prefabCampo, new Vector3(1.75f, -0.07f, -0.07f), transform.rotation);
         campo2.GetComponent<BoxCollider2D>().offset = new Vector2(1, 0);
         // Only the left barrier is active at the start.
         campo2.SetActive(false);

@@ -552,8 +552,7 @@ public class crearenemigos : MonoBehaviour {
 		while (spawnActivo [a]) {
 			a = UnityEngine.Random.Range (0, 8);
 		}
-		string b = "" + a;
-		b = "spawn" + b; 
+		string b = "spawn" + a;
 		Transform spawn;
 		// level never reaches 20 through cambiarNivel, so the named spawn point is used.
 		if (level == 20) {

@@ -256,7 +256,7 @@ public class enemyVida : MonoBehaviour {
 			if(transform.parent.name == "SlimXS(Clone)"){
 				randomOro = randomOro / 4 + 1;
 			}
-			int randomMoneda2 = (int)randomOro / 5;
+			int randomMoneda2 = randomOro / 5;
 			int randomMoneda = randomOro % 5;
 			for(int c = 0; c < randomMoneda2; c++){
 			Instantiate (prefabMoneda2, transform.parent.position, transform.rotation);

@@ -16,7 +16,7 @@ public class googlePlay2 : MonoBehaviour {
 		// first.
 		buscado = GameObject.FindGameObjectWithTag("Google");
 		if (buscado != null) {
-			Destroy ((GameObject)buscado);
+			Destroy (buscado);
 		}
 		gameObject.tag = "Google";
 		PlayGamesPlatform.DebugLogEnabled = true;

@@ -462,8 +462,7 @@ public class movimiento : MonoBehaviour
     /// </summary>
     public void recibir(int danio)
     {
-        int danio1 = danio;
-        StartCoroutine(recibir1(danio1));     
+        StartCoroutine(recibir1(danio));     
     }
 
 
