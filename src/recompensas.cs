@@ -26,7 +26,7 @@ public class recompensas : MonoBehaviour {
 	private System.DateTime hora2;
 	int min;
 	int min2;
-	double hours;
+	double minutosPasados;
 	public Text textoTiempo;
 	public GameObject tapaderaReward;
 
@@ -81,8 +81,8 @@ public class recompensas : MonoBehaviour {
 		// The cooldown display only exists in the menu scene.
 		if (SceneManager.GetActiveScene ().name == "menu") {
 			hora2 = System.DateTime.Now;
-			hours = (hora2 - hora1).TotalMinutes;
-			min = (int)hours;
+			minutosPasados = (hora2 - hora1).TotalMinutes;
+			min = (int)minutosPasados;
 			// One reward every 30 minutes: 12 minutes after the last gives "18" and keeps the
 			// button covered.
 			if (min < 30) {
